@@ -1,0 +1,16 @@
+using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions.Tables;
+
+namespace Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables
+{
+    public static class TordeniaDgClassTableMOV
+    {
+        public const string NAME = "@TORDENIA_DG_CLASS";
+
+        public const string DESCR = "DG class";
+
+        public class Columns : SboUserTableMasterDataColumns
+        {
+            
+        }
+    }
+}
