@@ -77,7 +77,7 @@ namespace Fensanix.Foundation.Data.Sbo.Providers
 		internal static object Insert(TordeniaDbConnection conn, object bo, string keyColumn)
 		{
 			BusinessObjectMapping mapping = BusinessObjectMapping.Get(bo.GetType());
-			var columns = mapping.Columns.Where(c => !(c.Value.Name == keyColumn && c.Key.GetValue(bo) == null)).ToList();
+			var columns = mapping.Columns.Where(c => !(c.Value.Name == keyColumn && (c.Key.GetValue(bo) == null || Equals(c.Key.GetValue(bo), 0)))).ToList();
 			using (var cmd = conn.CreateCommand(string.Format("INSERT INTO \"{0}\" ({1}) VALUES ({2}) RETURNING \"{3}\"", mapping.Table,
 				string.Join(", ", columns.Select(c => "\"" + c.Value.Name + "\"")), string.Join(", ", columns.Select((c, i) => "@p" + i)), keyColumn)))
 			{
