@@ -113,18 +113,22 @@ namespace SboClient
 				m_window.m_statusText.ForeColor = type == SboStatusBarMessageType.Error ? Color.Red : type == SboStatusBarMessageType.Success ? Color.Green : Color.Black;
 			}
 
+			/// <summary>
+			/// Asks the user; a window that is not shown (a test's) takes DialogAnswer.
+			/// </summary>
 			public override DialogResult ShowMessageBox(string text, MessageBoxButtons buttons)
 			{
-				return MessageBox.Show(m_window, text, m_window.Text, buttons);
+				return m_window.Visible ? MessageBox.Show(m_window, text, m_window.Text, buttons) : base.ShowMessageBox(text, buttons);
 			}
 
 			public override SboProgressBar CreateProgressBar(string text, int maximum, bool stoppable)
 			{
-				base.CreateProgressBar(text, maximum, stoppable);
 				m_window.m_progress.Maximum = maximum;
 				m_window.m_progress.Visible = true;
 				m_window.m_statusText.Text = text;
-				return new ProgressBar(m_window.m_progress, text, maximum);
+				var bar = new ProgressBar(m_window.m_progress, text, maximum);
+				ProgressBars.Add(bar);
+				return bar;
 			}
 
 			public override void ShowForm(SboForm form)

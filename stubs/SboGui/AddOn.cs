@@ -197,12 +197,29 @@ namespace Fensanix.Foundation.SboGui
 				var e = new MenuEventArgs(menuUID, before);
 				foreach (SboAddOnPlugin plugin in m_plugins.ToList())
 				{
-					plugin.OnMenuEvent(e);
+					RunHandler(() => plugin.OnMenuEvent(e));
 				}
 				if (ActiveForm != null)
 				{
-					ActiveForm.HandleMenuEvent(e);
+					RunHandler(() => ActiveForm.HandleMenuEvent(e));
 				}
+			}
+		}
+
+		/// <summary>
+		/// Runs an event handler as the client does: an error that it throws shows on the status bar.
+		/// </summary>
+		internal bool RunHandler(Action handler)
+		{
+			try
+			{
+				handler();
+				return true;
+			}
+			catch (Exception ex)
+			{
+				Host.SetStatusBarMessage(ex.Message, SboStatusBarMessageTime.Medium, SboStatusBarMessageType.Error);
+				return false;
 			}
 		}
 	}

@@ -80,13 +80,12 @@ namespace Fensanix.Foundation.SboGui.Controls
 		}
 
 		/// <summary>
-		/// Raises Click; unless a handler cancels, button 1 closes a form in OK mode and button 2 closes the form.
+		/// Raises Click; unless a handler cancels or fails, button 1 closes a form in OK mode and button 2 closes the form.
 		/// </summary>
 		public void PerformClick()
 		{
 			var e = new SboButtonEventArgs();
-			Click?.Invoke(this, e);
-			if (!e.Cancel && (UniqueID == "2" || UniqueID == "1" && Form.FormMode == SboFormMode.fm_OK_MODE))
+			if (Form.Parent.RunHandler(() => Click?.Invoke(this, e)) && !e.Cancel && (UniqueID == "2" || UniqueID == "1" && Form.FormMode == SboFormMode.fm_OK_MODE))
 			{
 				Form.Close();
 			}
