@@ -205,7 +205,7 @@ namespace Fensanix.Foundation.Data.Sbo.Providers
 				}
 				if (Update(Connection, line, new[] { "DocEntry", "LineNum" }) == 0)
 				{
-					Insert(Connection, line, "LineNum");
+					Insert(Connection, line, "DocEntry");
 				}
 			}
 		}

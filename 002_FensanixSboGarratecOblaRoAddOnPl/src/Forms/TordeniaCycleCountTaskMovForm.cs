@@ -1183,7 +1183,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                             cct.ToLocation = m_toLocationEditText.Value;
                             cct.PrincipalID = m_principalIDEditText.Value;
                             cct.Remarks = m_remarksMultiLineEditText.Value;
-                            cct.TaskVersion = cct.TaskVersion == null ? 1 : Convert.ToInt32(cct.TaskVersion.Value);
+                            cct.TaskVersion = tempCycleCountTask.TaskVersion == null ? 1 : Convert.ToInt32(tempCycleCountTask.TaskVersion.Value);
 
                             if (!string.IsNullOrEmpty(m_fromTimeEditText.Value))
                             {
