@@ -54,6 +54,8 @@ case "${1:-test}" in
 		;;
 	monitor)
 		company_db SBODemo_US_56
+		# the configured export path IM_O_CP is a Windows path; here the files go to ./out
+		PGPASSWORD='<db-password>' psql -q -h localhost -U sa -d SBODemo_US_56 -c "UPDATE \"TORDENIA_SBODemo_US_56\".\"TORDENIA_CONF\" SET \"ConfigValue\" = '$PWD/out' WHERE \"Code\" = 'IM_O_CP' AND \"ConfigValue\" LIKE 'C:%'"
 		dotnet build -c $CONF stubs/InterfaceMonitor/InterfaceMonitor.csproj
 		mono stubs/InterfaceMonitor/bin/$CONF/net48/InterfaceMonitor.exe "${@:2}"
 		;;
