@@ -72,7 +72,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 		{
 			string cs = s_database.Value;
 			TestDatabase.Execute(cs,
-				"INSERT INTO \"ORIN\" VALUES (7, 701, '2026-12-20', 'C1', 'Customer One', 'PO-9', 120.9, 21.9, 'EUR');" +
+				"INSERT INTO \"ORIN\" VALUES (7, 701, '2026-12-20', 'C1', 'Customer One', 'PO-9', 120.9, 21.9, 'EUR', 3, 'CPO', 'IM1', 'Initiator', 'DHL', 'SO-5');" +
 				"INSERT INTO \"RIN1\" VALUES (7, 0, 'I1', 'Item 1', 2, 'PCS', 50, 50, 0, 100, 21, 21, 'V21', 17, 3)," +
 				" (7, 1, 'I2', 'Item 2', 1, 'BOX', 9, 10, 10, 9, 0.9, 9, 'V9', NULL, NULL)");
 			var exporter = new SboSalesCreditNoteInterface();
@@ -84,6 +84,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 				Assert.Equal("701|20261220|C1|Customer One|PO-9|EUR", String.Join("|", new[] { "DocNum", "DocDate", "CardCode", "CardName", "NumAtCard", "DocCur" }.Select(n => (string)header.Element(n))));
 				Assert.Equal(120.9m, (decimal)header.Element("DocTotal"));
 				Assert.Equal(21.9m, (decimal)header.Element("VatSum"));
+				Assert.Equal("CPO|IM1|Initiator|DHL|SO-5", String.Join("|", new[] { "CustomerPO", "InitiatorCode", "InitiatorName", "LogisticCarrierCode", "SalesOrderNumber" }.Select(n => (string)header.Element(n))));
+				Assert.Equal(3m, (decimal)header.Element("Colli"));
 				Assert.Equal("I1,I2", Values(xml, "line", "SKU"));
 				Assert.Equal("0,1", Values(xml, "line", "LineNumber"));
 				Assert.Equal("701,701", Values(xml, "line", "InvoiceNumber"));

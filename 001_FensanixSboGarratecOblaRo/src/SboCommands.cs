@@ -9,6 +9,8 @@ using System.Linq;
 using Fensanix.Foundation.Data.Sbo;
 using Fensanix.Foundation.Data.SqlClient;
 using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects;
+using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables;
+using Lines = Fensanix.Sbo.Garratec.OblaRo.ViewObjects.Definitions.Views.TordeniaBravetorCreditLinesMultipleVATViewDefinition.Columns;
 
 namespace Fensanix.Sbo.Garratec.OblaRo
 {
@@ -32,6 +34,39 @@ namespace Fensanix.Sbo.Garratec.OblaRo
                 "LEFT JOIN LATERAL (SELECT N.\"DistNumber\", N.\"ExpDate\" FROM \"OITL\" L0 INNER JOIN \"ITL1\" L1 ON L1.\"LogEntry\" = L0.\"LogEntry\" INNER JOIN \"OBTN\" N ON N.\"AbsEntry\" = L1.\"MdAbsEntry\" " +
                 "WHERE L0.\"DocType\" = 59 AND L0.\"DocEntry\" = T1.\"DocEntry\" AND L0.\"DocLine\" = T1.\"LineNum\" ORDER BY N.\"DistNumber\" LIMIT 1) B ON TRUE " +
                 "WHERE T0.\"DocEntry\" = " + Value(docEntry) + " ORDER BY T1.\"LineNum\"";
+        }
+
+        /// <summary>
+        /// An item's master data (OITM) by its DocEntry, taken as parameter @docEntry.
+        /// </summary>
+        public static string GetQueryGetItemMasterData()
+        {
+            return "SELECT * FROM \"OITM\" WHERE \"DocEntry\" = @docEntry";
+        }
+
+        /// <summary>
+        /// A sales credit note's header by its DocEntry, taken as parameter @docEntry, with the fields of
+        /// TordeniaSalesCreditNoteTable named as their classes.
+        /// </summary>
+        public static string GetQueryGetSalesCreditNoteHeader()
+        {
+            return "SELECT \"DocNum\", \"DocDate\", \"CardCode\", \"CardName\", \"NumAtCard\", \"DocTotal\", \"VatSum\", \"DocCur\", " +
+                String.Join(", ", typeof(TordeniaSalesCreditNoteTable.Columns).GetNestedTypes().Select(c => "\"" + c.GetField("NAME").GetValue(null) + "\" AS \"" + c.Name + "\"")) +
+                " FROM \"ORIN\" WHERE \"DocEntry\" = @docEntry";
+        }
+
+        /// <summary>
+        /// A sales credit note's lines (DocEntry taken as parameter @docEntry) named as the columns of
+        /// TordeniaBravetorCreditLinesMultipleVATViewDefinition.
+        /// </summary>
+        public static string GetQueryGetSalesCreditNoteLines()
+        {
+            return String.Format("SELECT T1.\"DocEntry\" AS \"{0}\", T1.\"LineNum\" AS \"{1}\", T0.\"DocNum\" AS \"{2}\", T1.\"BaseEntry\" AS \"{3}\", T1.\"BaseLine\" AS \"{4}\", " +
+                "T1.\"ItemCode\" AS \"{5}\", T1.\"Dscription\" AS \"{6}\", T1.\"Quantity\" AS \"{7}\", T1.\"unitMsr\" AS \"{8}\", T1.\"LineTotal\" AS \"{9}\", T1.\"Price\" AS \"{10}\", " +
+                "T1.\"VatSum\" AS \"{11}\", T1.\"PriceBefDi\" AS \"{12}\", T1.\"VatGroup\" AS \"{13}\", T1.\"DiscPrcnt\" AS \"{14}\", T1.\"VatPrcnt\" AS \"{15}\" " +
+                "FROM \"ORIN\" T0 INNER JOIN \"RIN1\" T1 ON T1.\"DocEntry\" = T0.\"DocEntry\" WHERE T0.\"DocEntry\" = @docEntry ORDER BY T1.\"LineNum\"",
+                Lines.DocEntry.NAME, Lines.LineNumber.NAME, Lines.InvoiceNumber.NAME, Lines.OrderNumber.NAME, Lines.OrderLineNumber.NAME, Lines.ItemCode.NAME, Lines.ItemDescripton.NAME,
+                Lines.Quantity.NAME, Lines.UOM.NAME, Lines.LineTotal.NAME, Lines.UnitPriceWithDiscount.NAME, Lines.LineVat.NAME, Lines.UnitPrice.NAME, Lines.VAT.NAME, Lines.Discount.NAME, Lines.VATPercent.NAME);
         }
 
         /// <summary>

@@ -177,4 +177,18 @@ namespace Fensanix.Sbo.Garratec.Data.Extensions.Interfacing
 	public interface ISboGoodsReceiptInterface : ISboExportInterface
 	{
 	}
+
+	/// <summary>
+	/// Export extension for item master data (OITM), extension type ISBOIMD.
+	/// </summary>
+	public interface ISboItemMasterDataInterface : ISboExportInterface
+	{
+	}
+
+	/// <summary>
+	/// Export extension for sales credit notes (ORIN), extension type ISBOSCN.
+	/// </summary>
+	public interface ISboSalesCreditNoteInterface : ISboExportInterface
+	{
+	}
 }

@@ -28,8 +28,8 @@ CREATE TABLE IF NOT EXISTS "OIGE" ("DocEntry" integer PRIMARY KEY, "DocNum" inte
 CREATE TABLE IF NOT EXISTS "IGE1" ("DocEntry" integer, "LineNum" integer, "ItemCode" varchar(50), "Quantity" numeric(19,6), "U_TORDENIA_QYSC" varchar(254), PRIMARY KEY ("DocEntry", "LineNum"));
 CREATE TABLE IF NOT EXISTS "WTR1" ("DocEntry" integer, "LineNum" integer, "ItemCode" varchar(50), "FromWhsCod" varchar(8), "WhsCode" varchar(8), PRIMARY KEY ("DocEntry", "LineNum"));
 CREATE TABLE IF NOT EXISTS "OWOR" ("DocEntry" integer PRIMARY KEY, "DocNum" integer, "ItemCode" varchar(50), "PlannedQty" numeric(19,6), "Warehouse" varchar(8), "DueDate" timestamp, "CardCode" varchar(15), "OriginNum" integer, "Comments" text, "Status" char(1) DEFAULT 'P');
--- sales credit notes
-CREATE TABLE IF NOT EXISTS "ORIN" ("DocEntry" integer PRIMARY KEY, "DocNum" integer, "DocDate" timestamp, "CardCode" varchar(15), "CardName" varchar(100), "NumAtCard" varchar(100), "DocTotal" numeric(19,6), "VatSum" numeric(19,6), "DocCur" varchar(3));
+-- sales credit notes, with the header fields the base product adds
+CREATE TABLE IF NOT EXISTS "ORIN" ("DocEntry" integer PRIMARY KEY, "DocNum" integer, "DocDate" timestamp, "CardCode" varchar(15), "CardName" varchar(100), "NumAtCard" varchar(100), "DocTotal" numeric(19,6), "VatSum" numeric(19,6), "DocCur" varchar(3), "U_TORDENIA_DR_COLLI" numeric(19,6), "U_CUSTOMER_PO" varchar(45), "U_TORDENIA_DR_IMSC" varchar(15), "U_TORDENIA_DR_IMSN" varchar(100), "U_TORDENIA_DR_LOGCAR" varchar(20), "U_TORDENIA_DR_SAL_ORDR" varchar(20));
 CREATE TABLE IF NOT EXISTS "RIN1" ("DocEntry" integer, "LineNum" integer, "ItemCode" varchar(50), "Dscription" varchar(200), "Quantity" numeric(19,6), "unitMsr" varchar(100), "Price" numeric(19,6), "PriceBefDi" numeric(19,6), "DiscPrcnt" numeric(19,6), "LineTotal" numeric(19,6), "VatSum" numeric(19,6), "VatPrcnt" numeric(19,6), "VatGroup" varchar(8), "BaseEntry" integer, "BaseLine" integer, PRIMARY KEY ("DocEntry", "LineNum"));
 -- the base product's own tables
 CREATE SCHEMA IF NOT EXISTS "TORDENIA_SBODemo_US_56";

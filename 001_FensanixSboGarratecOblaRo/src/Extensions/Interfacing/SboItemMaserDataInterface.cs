@@ -5,6 +5,7 @@ using System.Text;
 using System.Xml;
 using Fensanix.Foundation.Data.Sbo;
 using Fensanix.Foundation.Data.Sbo.Extensions.Interfacing;
+using Fensanix.Sbo.Garratec.Data.Extensions.Interfacing;
 using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
@@ -13,7 +14,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
     /// Exports one item (OITM, by its DocEntry) as an XML file with its code, name and the item fields of
     /// TordeniaItemTable.
     /// </summary>
-    public class SboItemMaserDataInterface : ISboExportInterface
+    public class SboItemMaserDataInterface : ISboItemMasterDataInterface
     {
         public bool Export(Int32 docEntry, out Byte[] fileBytes, out String fileName, TordeniaDbConnection conn)
         {
@@ -21,7 +22,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
             fileName = null;
             var xmlDoc = new XmlDocument();
             xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
-            using (var cmd = conn.CreateCommand("SELECT * FROM \"OITM\" WHERE \"DocEntry\" = @docEntry"))
+            using (var cmd = conn.CreateCommand(SboCommands.GetQueryGetItemMasterData()))
             {
                 cmd.Parameters.AddWithValue("docEntry", docEntry);
                 using (var reader = cmd.ExecuteReader())

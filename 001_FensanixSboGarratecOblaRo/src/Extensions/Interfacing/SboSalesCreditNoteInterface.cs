@@ -4,8 +4,7 @@ using System.Text;
 using System.Xml;
 using Fensanix.Foundation.Data.Sbo;
 using Fensanix.Foundation.Data.Sbo.Extensions.Interfacing;
-using Fensanix.Sbo.Garratec.OblaRo.ViewObjects.Definitions.Views;
-using Lines = Fensanix.Sbo.Garratec.OblaRo.ViewObjects.Definitions.Views.TordeniaBravetorCreditLinesMultipleVATViewDefinition.Columns;
+using Fensanix.Sbo.Garratec.Data.Extensions.Interfacing;
 
 namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
 {
@@ -13,7 +12,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
     /// Exports one sales credit note (ORIN) as an XML file: its header and its lines with the fields of
     /// TordeniaBravetorCreditLinesMultipleVATViewDefinition.
     /// </summary>
-    public class SboSalesCreditNoteInterface : ISboExportInterface
+    public class SboSalesCreditNoteInterface : ISboSalesCreditNoteInterface
     {
         public bool Export(Int32 docEntry, out Byte[] fileBytes, out String fileName, TordeniaDbConnection conn)
         {
@@ -22,7 +21,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
             var xmlDoc = new XmlDocument();
             xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
             XmlElement creditNote = xmlDoc.CreateElement("creditNote");
-            using (var cmd = conn.CreateCommand("SELECT \"DocNum\", \"DocDate\", \"CardCode\", \"CardName\", \"NumAtCard\", \"DocTotal\", \"VatSum\", \"DocCur\" FROM \"ORIN\" WHERE \"DocEntry\" = @docEntry"))
+            using (var cmd = conn.CreateCommand(SboCommands.GetQueryGetSalesCreditNoteHeader()))
             {
                 cmd.Parameters.AddWithValue("docEntry", docEntry);
                 using (var reader = cmd.ExecuteReader())
@@ -41,12 +40,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                 }
             }
             XmlElement lines = Append(creditNote, "lines", null);
-            using (var cmd = conn.CreateCommand(String.Format("SELECT T1.\"DocEntry\" AS \"{0}\", T1.\"LineNum\" AS \"{1}\", T0.\"DocNum\" AS \"{2}\", T1.\"BaseEntry\" AS \"{3}\", T1.\"BaseLine\" AS \"{4}\", " +
-                "T1.\"ItemCode\" AS \"{5}\", T1.\"Dscription\" AS \"{6}\", T1.\"Quantity\" AS \"{7}\", T1.\"unitMsr\" AS \"{8}\", T1.\"LineTotal\" AS \"{9}\", T1.\"Price\" AS \"{10}\", " +
-                "T1.\"VatSum\" AS \"{11}\", T1.\"PriceBefDi\" AS \"{12}\", T1.\"VatGroup\" AS \"{13}\", T1.\"DiscPrcnt\" AS \"{14}\", T1.\"VatPrcnt\" AS \"{15}\" " +
-                "FROM \"ORIN\" T0 INNER JOIN \"RIN1\" T1 ON T1.\"DocEntry\" = T0.\"DocEntry\" WHERE T0.\"DocEntry\" = @docEntry ORDER BY T1.\"LineNum\"",
-                Lines.DocEntry.NAME, Lines.LineNumber.NAME, Lines.InvoiceNumber.NAME, Lines.OrderNumber.NAME, Lines.OrderLineNumber.NAME, Lines.ItemCode.NAME, Lines.ItemDescripton.NAME,
-                Lines.Quantity.NAME, Lines.UOM.NAME, Lines.LineTotal.NAME, Lines.UnitPriceWithDiscount.NAME, Lines.LineVat.NAME, Lines.UnitPrice.NAME, Lines.VAT.NAME, Lines.Discount.NAME, Lines.VATPercent.NAME)))
+            using (var cmd = conn.CreateCommand(SboCommands.GetQueryGetSalesCreditNoteLines()))
             {
                 cmd.Parameters.AddWithValue("docEntry", docEntry);
                 using (var reader = cmd.ExecuteReader())
