@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Fensanix.Foundation.Data.Sbo;
+using Fensanix.Foundation.Data.Sbo.Extensions.Interfacing;
 using Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing;
 using Xunit;
 
@@ -20,10 +21,9 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 			return cs;
 		});
 
-		private static XDocument Export(Func<int, (bool, byte[], string)> export, int docEntry, string fileStart)
+		private static XDocument Export(ISboExportInterface exporter, int docEntry, TordeniaDbConnection conn, string fileStart)
 		{
-			var (exported, bytes, fileName) = export(docEntry);
-			Assert.True(exported);
+			Assert.True(exporter.Export(docEntry, out byte[] bytes, out string fileName, conn));
 			Assert.StartsWith(fileStart, fileName);
 			return XDocument.Load(new MemoryStream(bytes));
 		}
@@ -49,7 +49,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 			using (var conn = new SboConnection(cs))
 			{
 				conn.Open();
-				XDocument xml = Export(d => (exporter.Export(d, out byte[] b, out string f, conn), b, f), 1, "STU_StockTransacties_101_");
+				XDocument xml = Export(exporter, 1, conn, "STU_StockTransacties_101_");
 				Assert.Equal("P1", (string)xml.Descendants("localPrincipalID").Single());
 				Assert.Equal("20261201", (string)xml.Descendants("DocDate").Single());
 				Assert.Equal("REF1", (string)xml.Descendants("transactionReference").Single());
@@ -79,7 +79,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 			using (var conn = new SboConnection(cs))
 			{
 				conn.Open();
-				XDocument xml = Export(d => (exporter.Export(d, out byte[] b, out string f, conn), b, f), 7, "CN_701_");
+				XDocument xml = Export(exporter, 7, conn, "CN_701_");
 				XElement header = xml.Root.Element("header");
 				Assert.Equal("701|20261220|C1|Customer One|PO-9|EUR", String.Join("|", new[] { "DocNum", "DocDate", "CardCode", "CardName", "NumAtCard", "DocCur" }.Select(n => (string)header.Element(n))));
 				Assert.Equal(120.9m, (decimal)header.Element("DocTotal"));

@@ -1,6 +1,7 @@
 /*
  * The SQL queries of the add-on. Callers take a query string, so every value is formatted through
- * SqlCommandHelper.FormatAndEscapeColumnValue (numbers and dates invariant, text quoted).
+ * SqlCommandHelper.FormatAndEscapeColumnValue (numbers and dates invariant, text quoted). The item and
+ * credit note export queries take their DocEntry as parameter @docEntry instead.
  */
 using System;
 using System.Collections.Generic;

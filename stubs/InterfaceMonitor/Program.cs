@@ -52,10 +52,11 @@ namespace InterfaceMonitor
 				{
 					return null;
 				}
-				string path = new TordeniaConfigProvider(conn).GetBO(TordeniaConfigCodesMOV.INTERFACE_MONITOR_CUST_OUT_PATH).ConfigValue;
-				Directory.CreateDirectory(path);
-				File.WriteAllBytes(Path.Combine(path, fileName), bytes);
-				return Path.Combine(path, fileName);
+				string folder = new TordeniaConfigProvider(conn).GetBO(TordeniaConfigCodesMOV.INTERFACE_MONITOR_CUST_OUT_PATH).ConfigValue;
+				Directory.CreateDirectory(folder);
+				string path = Path.Combine(folder, fileName);
+				File.WriteAllBytes(path, bytes);
+				return path;
 			}
 		}
 	}
