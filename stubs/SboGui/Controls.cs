@@ -72,11 +72,26 @@ namespace Fensanix.Foundation.SboGui.Controls
 	{
 		public event EventHandler<SboButtonEventArgs> Click;
 
+		/// <summary>
+		/// Buttons 1 and 2 get the client's captions: the form mode's and Cancel.
+		/// </summary>
 		protected override Control CreateControl()
 		{
-			var button = new Button();
+			var button = new CaptionButton { Text = UniqueID == "1" ? Form.OkCaption : UniqueID == "2" ? "Cancel" : "" };
 			button.Click += (s, e) => PerformClick();
 			return button;
+		}
+
+		/// <summary>
+		/// Draws its caption itself, within the size the form gives: Mono's button draws none below about 22 pixels.
+		/// </summary>
+		private class CaptionButton : Button
+		{
+			protected override void OnPaint(PaintEventArgs e)
+			{
+				ControlPaint.DrawButton(e.Graphics, ClientRectangle, Capture ? ButtonState.Pushed : Enabled ? ButtonState.Normal : ButtonState.Inactive);
+				TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+			}
 		}
 
 		/// <summary>
@@ -133,6 +148,7 @@ namespace Fensanix.Foundation.SboGui.Controls
 				}
 			};
 			box.Validating += (s, e) => e.Cancel = !RaiseValidate();
+			box.PreviewKeyDown += (s, e) => e.IsInputKey = e.KeyCode == Keys.Tab && m_chooseFromList != null;
 			box.KeyDown += (s, e) =>
 			{
 				if (e.KeyCode == Keys.Tab && m_chooseFromList != null)
@@ -147,7 +163,10 @@ namespace Fensanix.Foundation.SboGui.Controls
 			return box;
 		}
 
-		protected virtual TextBox CreateTextBox() { return new TextBox(); }
+		/// <summary>
+		/// Without a border, so that Mono keeps a one-line box within the height the form gives.
+		/// </summary>
+		protected virtual TextBox CreateTextBox() { return new TextBox { BorderStyle = BorderStyle.None }; }
 
 		public string Value
 		{

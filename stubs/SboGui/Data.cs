@@ -72,7 +72,7 @@ namespace Fensanix.Foundation.SboGui.Data
 			}
 			using (var dialog = new System.Windows.Forms.Form { Text = "Choose from list", Width = 400, Height = 300 })
 			{
-				var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table, ReadOnly = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+				var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
 				grid.CellDoubleClick += (s, e) => dialog.DialogResult = DialogResult.OK;
 				dialog.Controls.Add(grid);
 				if (dialog.ShowDialog() == DialogResult.OK && grid.CurrentRow != null)

@@ -58,9 +58,17 @@ namespace Fensanix.Foundation.SboGui
 				SboControl ok = Controls.Find("1");
 				if (ok != null)
 				{
-					((SboButton)ok).Caption = value == SboFormMode.fm_ADD_MODE ? "Add" : value == SboFormMode.fm_FIND_MODE ? "Find" : value == SboFormMode.fm_UPDATE_MODE ? "Update" : "OK";
+					((SboButton)ok).Caption = OkCaption;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The client's caption of button 1 in the form mode.
+		/// </summary>
+		internal string OkCaption
+		{
+			get { return m_formMode == SboFormMode.fm_ADD_MODE ? "Add" : m_formMode == SboFormMode.fm_FIND_MODE ? "Find" : m_formMode == SboFormMode.fm_UPDATE_MODE ? "Update" : "OK"; }
 		}
 
 		public string Title { get { return Window.Text; } set { Window.Text = value; } }
