@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Fensanix.Foundation.SboGui;
 using Fensanix.Foundation.SboGui.Controls;
@@ -54,8 +55,13 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 			var client = PluginTests.StartClient("oblaro_cct");
 			string cs = PluginTests.TordeniaTestConnection(client);
 			var form = OpenInAddMode(client);
+			TestDatabase.Execute(cs, "INSERT INTO \"OBBQ\" (\"ItemCode\", \"BinAbs\", \"WhsCode\", \"OnHandQty\") VALUES ('I2', 1, '01', 4)");
 			FillFilter(form);
-			Assert.Equal(2, ((SboMatrix)form.Controls["PMXMX_01"]).RowCount);
+
+			// every line shows ticked; the user unticks A-01/I2, which is left out of the task
+			var grid = (DataGridView)form.Controls["PMXMX_01"].Control;
+			Assert.Equal(new object[] { true, true, true }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["PMXMC_10"].Value));
+			grid.Rows[1].Cells["PMXMC_10"].Value = false;
 			Click(form, "1");
 			Assert.Equal("", client.StatusText);
 			Assert.Equal("1:v1O=A-01/I1/L1/5,A-02/I2//7", TestDatabase.Scalar(cs, TASKS));

@@ -60,6 +60,11 @@ namespace Fensanix.Foundation.SboGui.Controls.Matrix
 		{
 			return value is DateTime d ? d.ToString("d", CultureInfo.CurrentCulture) : value is IFormattable f ? f.ToString(null, CultureInfo.CurrentCulture) : Convert.ToString(value);
 		}
+
+		internal virtual object FromCell(object value, Type type)
+		{
+			return value == null || value as string == "" && type != typeof(string) ? DBNull.Value : Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+		}
 	}
 
 	public class SboMatrixEditTextColumn : SboMatrixColumn
@@ -72,11 +77,16 @@ namespace Fensanix.Foundation.SboGui.Controls.Matrix
 		public SboBusinessObjectType LinkedBusinessObject { get; set; }
 	}
 
+	/// <summary>
+	/// Shows "Y" as ticked; the cells hold booleans, which is what Mono's check box cell draws and stores.
+	/// </summary>
 	public class SboMatrixCheckBoxColumn : SboMatrixColumn
 	{
-		internal override DataGridViewColumn CreateGridColumn() { return new DataGridViewCheckBoxColumn { TrueValue = "Y", FalseValue = "N" }; }
+		internal override DataGridViewColumn CreateGridColumn() { return new DataGridViewCheckBoxColumn(); }
 
-		internal override object ToCell(object value) { return Convert.ToString(value) == "Y" ? "Y" : "N"; }
+		internal override object ToCell(object value) { return Convert.ToString(value) == "Y"; }
+
+		internal override object FromCell(object value, Type type) { return true.Equals(value) ? "Y" : "N"; }
 	}
 
 	public class SboMatrixColumns : List<SboMatrixColumn>
@@ -113,6 +123,15 @@ namespace Fensanix.Foundation.SboGui.Controls.Matrix
 			var grid = new DataGridView { AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
 			grid.CellClick += (s, e) => PerformClick(Click, e.RowIndex + 1, e.ColumnIndex);
 			grid.CellDoubleClick += (s, e) => PerformClick(DoubleClick, e.RowIndex + 1, e.ColumnIndex);
+			// Mono raises no cell event on the column headers
+			grid.MouseDoubleClick += (s, e) =>
+			{
+				DataGridView.HitTestInfo hit = grid.HitTest(e.X, e.Y);
+				if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+				{
+					PerformClick(DoubleClick, 0, hit.ColumnIndex);
+				}
+			};
 			return grid;
 		}
 
@@ -203,9 +222,7 @@ namespace Fensanix.Foundation.SboGui.Controls.Matrix
 			{
 				foreach (SboMatrixColumn column in Columns.Where(c => c.Editable && c.DataColumn != null && table.Columns.Contains(c.DataColumn)))
 				{
-					object value = Grid.Rows[i].Cells[column.UniqueID].Value;
-					Type type = table.Columns[column.DataColumn].DataType;
-					table.Rows[i][column.DataColumn] = value == null || value as string == "" && type != typeof(string) ? DBNull.Value : Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+					table.Rows[i][column.DataColumn] = column.FromCell(Grid.Rows[i].Cells[column.UniqueID].Value, table.Columns[column.DataColumn].DataType);
 				}
 			}
 		}
