@@ -33,8 +33,9 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 			string cs = TestDatabase.Create("oblaro_setup");
 			RunSetup(cs);
 
-			string type = (string)TestDatabase.Scalar(cs, "SELECT \"Type\" FROM \"TORDENIA_EXTN\" WHERE \"Code\" = 'DRL_IMD' AND \"ExtensionTypeCode\" = 'ISBOIMD'");
-			Assert.Equal("SboItemMaserDataInterface", Type.GetType(type).Name);
+			string type = (string)TestDatabase.Scalar(cs, "SELECT \"Type\" FROM \"TORDENIA_EXTN\" WHERE \"Code\" = 'DRL_IPDR' AND \"ExtensionTypeCode\" = 'ISBOGR'");
+			Assert.Equal("SboGoodsReceiptInterface", Type.GetType(type).Name);
+			Assert.Equal("DRL_IMD DRL_IPDR DRL_ISCN", TestDatabase.Scalar(cs, "SELECT string_agg(\"Code\", ' ' ORDER BY \"Code\") FROM \"TORDENIA_EXTN\""));
 			Assert.Equal("AFTER_DELIVERY", TestDatabase.Scalar(cs, "SELECT \"Dflt\" FROM \"CUFD\" WHERE \"TableID\" = 'OCRD' AND \"AliasID\" = 'TORDENIA_MOV_SDSP' AND \"NotNull\" = 'Y'"));
 			Assert.Equal(2L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"UFD1\" WHERE \"FieldName\" = 'TORDENIA_DG_LIQSOL'"));
 			TestDatabase.Execute(cs, "INSERT INTO \"OITM\" (\"ItemCode\") VALUES ('I1')");
@@ -56,7 +57,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 
 			Assert.Equal("/srv/out", TestDatabase.Scalar(cs, "SELECT \"ConfigValue\" FROM \"TORDENIA_CONF\" WHERE \"Code\" = 'IM_O_CP'"));
 			Assert.Equal(0L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"TORDENIA_EXTN\" WHERE \"Name\" = 'old'"));
-			Assert.Equal(2L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"TORDENIA_EXTN\""));
+			Assert.Equal(3L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"TORDENIA_EXTN\""));
 			Assert.Equal(2L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"UFD1\" WHERE \"FieldName\" = 'TORDENIA_MOV_SDSP'"));
 		}
 
@@ -71,7 +72,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 
 			TestDatabase.Execute(cs, "CREATE TABLE \"OITM\" (\"ItemCode\" varchar(50)); DROP TABLE \"OWOR\"");
 			Assert.ThrowsAny<Exception>(() => RunSetup(cs));
-			Assert.Equal(2L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"TORDENIA_EXTN\""));
+			Assert.Equal(3L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM \"TORDENIA_EXTN\""));
 			Assert.Equal(0L, TestDatabase.Scalar(cs, "SELECT COUNT(*) FROM pg_class WHERE relname IN ('TORDENIA_CCTH_MOV', 'TORDENIA_MOV_BATCH_ALLOCATION')"));
 		}
 	}

@@ -1,13 +1,13 @@
 // Stand-in for the base product's interface monitor (a host program): one short console example that looks an
-// export extension up by its code in TORDENIA_EXTN (or takes the goods-receipt class), calls its Export for one
-// document and writes the file into the path of config IM_O_CP.
+// export extension up by its code in TORDENIA_EXTN, calls its Export for one document and writes the file into
+// the path of config IM_O_CP.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Fensanix.Foundation.Data.Sbo;
 using Fensanix.Foundation.Data.Sbo.Extensions.Interfacing;
 using Fensanix.Sbo.Garratec.Data.Providers;
 using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions;
-using Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing;
 
 namespace InterfaceMonitor
 {
@@ -16,38 +16,40 @@ namespace InterfaceMonitor
 		private const string CONNECTION_STRING = "Server=localhost;CompanyDB=SBODemo_US_56;ExtraDb=TORDENIA_SBODemo_US_56;UseTrusted=False;DbUserName=sa;DbPassword=<db-password>;UserName=manager;Password=<password>;DBCultureInfo=en-US";
 
 		/// <summary>
-		/// InterfaceMonitor &lt;extension code | SboGoodsReceiptInterface&gt; &lt;docEntry&gt; [connection string]
+		/// InterfaceMonitor &lt;extension code&gt; &lt;docEntry&gt; [connection string]
 		/// </summary>
 		public static int Main(string[] args)
 		{
 			if (args.Length < 2)
 			{
-				Console.Error.WriteLine("usage: InterfaceMonitor <extension code | SboGoodsReceiptInterface> <docEntry> [connection string]");
+				Console.Error.WriteLine("usage: InterfaceMonitor <extension code> <docEntry> [connection string]");
 				return 2;
 			}
-			string file = Run(args[0], int.Parse(args[1]), args.Length > 2 ? args[2] : CONNECTION_STRING);
+			string file;
+			try
+			{
+				file = Run(args[0], int.Parse(args[1]), args.Length > 2 ? args[2] : CONNECTION_STRING);
+			}
+			catch (KeyNotFoundException e)
+			{
+				Console.WriteLine(e.Message);
+				return 1;
+			}
 			Console.WriteLine(file == null ? "Nothing to export for " + args[1] : "Written " + file);
 			return file == null ? 1 : 0;
 		}
 
 		/// <summary>
 		/// Runs the export; returns the path of the written file, or null when the extension exported nothing.
+		/// A code that is not in TORDENIA_EXTN throws KeyNotFoundException.
 		/// </summary>
 		public static string Run(string code, int docEntry, string connectionString)
 		{
 			using (var conn = new SboConnection(connectionString))
 			{
 				conn.Open();
-				ISboExportInterface exporter;
-				if (code == nameof(SboGoodsReceiptInterface))
-				{
-					exporter = new SboGoodsReceiptInterface();
-				}
-				else
-				{
-					var extension = new TordeniaExtensionProvider(conn).GetBO(code) ?? throw new ArgumentException("Unknown extension " + code);
-					exporter = (ISboExportInterface)Activator.CreateInstance(Type.GetType(extension.Type, true));
-				}
+				var extension = new TordeniaExtensionProvider(conn).GetBO(code) ?? throw new KeyNotFoundException("Unknown extension " + code);
+				var exporter = (ISboExportInterface)Activator.CreateInstance(Type.GetType(extension.Type, true));
 				if (!exporter.Export(docEntry, out byte[] bytes, out string fileName, conn))
 				{
 					return null;

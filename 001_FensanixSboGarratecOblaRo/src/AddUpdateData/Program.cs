@@ -1,7 +1,7 @@
 /*
  * Configures a company database for the add-on in two phases, each committed on its own. The first
  * phase opens an SboConnection and uses upsert helpers that look a record up by code and then add
- * or update it. Through them it registers two extensions, adds user fields on standard tables and
+ * or update it. Through them it registers three extensions, adds user fields on standard tables and
  * creates export path settings. After that transaction completes, a second phase opens a SQL
  * connection on the same connection string. It creates or updates two table definitions and runs
  * embedded view and table scripts in a fixed order.
@@ -94,6 +94,14 @@ namespace AddUpdateData
                         "SBO sales credit note im-/exporter for OblaRo",
                         typeof(SboSalesCreditNoteInterface),
                         "ISBOSCN",
+                        conn
+                    );
+
+                    AddUpdateExtension(
+                        "DRL_IPDR",
+                        "SBO goods receipt im-/exporter for OblaRo",
+                        typeof(SboGoodsReceiptInterface),
+                        "ISBOGR",
                         conn
                     );
 
