@@ -45,10 +45,10 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 				"INSERT INTO \"OITL\" (\"LogEntry\", \"ItemCode\", \"DocEntry\", \"DocLine\", \"DocType\") VALUES (1, 'I2', 1, 1, 59);" +
 				"INSERT INTO \"ITL1\" (\"LogEntry\", \"ItemCode\", \"SysNumber\", \"MdAbsEntry\") VALUES (1, 'I2', 1, 10);" +
 				"INSERT INTO \"TORDENIA_LUID\" (\"InternalKey\", \"U_MOV_CustomBatch\") VALUES (1, 'CB-1'), (2, NULL)");
-			var exporter = (ISboExportInterface)Activator.CreateInstance(Type.GetType((string)TestDatabase.Scalar(cs, "SELECT \"Type\" FROM \"TORDENIA_EXTN\" WHERE \"Code\" = 'DRL_IPDR'"), true));
 			using (var conn = new SboConnection(cs))
 			{
 				conn.Open();
+				var exporter = InterfaceMonitor.Program.CreateExporter("DRL_IPDR", conn);
 				XDocument xml = Export(exporter, 1, conn, "STU_StockTransacties_101_");
 				Assert.Equal("P1", (string)xml.Descendants("localPrincipalID").Single());
 				Assert.Equal("20261201", (string)xml.Descendants("DocDate").Single());

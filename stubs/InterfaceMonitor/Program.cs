@@ -41,16 +41,13 @@ namespace InterfaceMonitor
 
 		/// <summary>
 		/// Runs the export; returns the path of the written file, or null when the extension exported nothing.
-		/// A code that is not in TORDENIA_EXTN throws KeyNotFoundException.
 		/// </summary>
 		public static string Run(string code, int docEntry, string connectionString)
 		{
 			using (var conn = new SboConnection(connectionString))
 			{
 				conn.Open();
-				var extension = new TordeniaExtensionProvider(conn).GetBO(code) ?? throw new KeyNotFoundException("Unknown extension " + code);
-				var exporter = (ISboExportInterface)Activator.CreateInstance(Type.GetType(extension.Type, true));
-				if (!exporter.Export(docEntry, out byte[] bytes, out string fileName, conn))
+				if (!CreateExporter(code, conn).Export(docEntry, out byte[] bytes, out string fileName, conn))
 				{
 					return null;
 				}
@@ -60,6 +57,15 @@ namespace InterfaceMonitor
 				File.WriteAllBytes(path, bytes);
 				return path;
 			}
+		}
+
+		/// <summary>
+		/// Creates the export extension registered in TORDENIA_EXTN under the code; KeyNotFoundException when none is.
+		/// </summary>
+		public static ISboExportInterface CreateExporter(string code, TordeniaDbConnection conn)
+		{
+			var extension = new TordeniaExtensionProvider(conn).GetBO(code) ?? throw new KeyNotFoundException("Unknown extension " + code);
+			return (ISboExportInterface)Activator.CreateInstance(Type.GetType(extension.Type, true));
 		}
 	}
 }
