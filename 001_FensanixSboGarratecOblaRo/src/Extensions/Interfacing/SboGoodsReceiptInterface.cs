@@ -136,11 +136,9 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                         String linekey = String.Format("{0}/{1}/{2}/{3}/{4}/{5}/{6}", itemDescription, (bestBeforeDates.Length > 1 ? bestBeforeDates[i] : ""), batchNr, qualityStatuses[i], itemCode, lineNr, customBatch);
 
 
-                        // Merging happens only when quantity, batch and date fields are all
-                        // multi-valued. For example, entries "5|3" with equal keys become one line
-                        // of 8. In every other case a second entry with an existing key reaches
-                        // Add and throws.
-                        if (orderedLines.ContainsKey(linekey) && serialNumbers.Length > 1 && batchNumbers.Length > 1 && bestBeforeDates.Length > 1)
+                        // An entry whose key already exists is merged into that line. For example,
+                        // entries "5|3" with equal keys become one line of 8.
+                        if (orderedLines.ContainsKey(linekey))
                         {
                             orderedLines[linekey].Quantity += quantity;
                         }
@@ -151,10 +149,10 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                             lineData.ItemDescr = itemDescription;
                             lineData.BatchNr = batchNr;
                             lineData.CustomBatch = customBatch;                            
-                            // Entry i's date is used only when batches are multi-valued and entry
-                            // i's batch is non-empty. Otherwise the row's ExpDate is formatted as
-                            // yyyyMMdd, or left empty when it is null.
-                            lineData.BestBeforeDate = batchNumbers.Length > 1 ? (String.IsNullOrEmpty(batchNumbers[i]) ? (sboRs.GetTypedValue<DateTime?>("ExpDate").HasValue ? sboRs.GetTypedValue<DateTime?>("ExpDate").Value.ToString(Definitions.DATE_FORMAT) : "") : bestBeforeDates[i]) : (sboRs.GetTypedValue<DateTime?>("ExpDate").HasValue ? sboRs.GetTypedValue<DateTime?>("ExpDate").Value.ToString(Definitions.DATE_FORMAT) : "");
+                            // Entry i's date is used only when batches and dates are multi-valued
+                            // and entry i's batch is non-empty. Otherwise the row's ExpDate is
+                            // formatted as yyyyMMdd, or left empty when it is null.
+                            lineData.BestBeforeDate = batchNumbers.Length > 1 && bestBeforeDates.Length > 1 ? (String.IsNullOrEmpty(batchNumbers[i]) ? (sboRs.GetTypedValue<DateTime?>("ExpDate").HasValue ? sboRs.GetTypedValue<DateTime?>("ExpDate").Value.ToString(Definitions.DATE_FORMAT) : "") : bestBeforeDates[i]) : (sboRs.GetTypedValue<DateTime?>("ExpDate").HasValue ? sboRs.GetTypedValue<DateTime?>("ExpDate").Value.ToString(Definitions.DATE_FORMAT) : "");
                             lineData.Quantity = quantity;
                             lineData.Uom = Convert.ToString(sboRs["unitMsr"]);
                             lineData.QualityStatusCode = qualityStatuses[i];
