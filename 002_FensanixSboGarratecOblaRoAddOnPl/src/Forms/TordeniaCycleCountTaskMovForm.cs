@@ -636,7 +636,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                         e.ActionSucces = false;
                     }
 
-                    if (intValue > 2359)
+                    if (setHour(intValue) > 2359)
                     {
                         
                         ((SboEditText)sender).Value = "";
@@ -872,9 +872,9 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
             if (beforeAction)
             {
-                CheckIfChangesWillBeLostAndShowMessage();
+                m_isAddCancelled = !CheckIfChangesWillBeLostAndShowMessage();
             }
-            else
+            else if (!m_isAddCancelled)
             {
                 NewCycleCountTask(true);
             }
@@ -1880,6 +1880,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
         private bool m_chooseFromListMode;
         private bool m_isContentChanged;
+        private bool m_isAddCancelled;
         private bool m_enableEditCycleCountTask;
         private string m_isChecked = "Y";
 
