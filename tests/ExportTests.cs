@@ -65,16 +65,18 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 				Assert.False(exporter.Export(2, out byte[] bytes, out string fileName, conn));
 				Assert.Null(fileName);
 
-				// entries with equal keys merge; a single date beside several batches takes the row's date
+				// entries with equal keys merge; a single date beside several batches takes the row's date;
+				// each line keeps its own warehouse
 				TestDatabase.Execute(cs,
 					"INSERT INTO \"OIGN\" VALUES (3, 103, '2026-12-02', 'REF3', 'P1');" +
 					"INSERT INTO \"IGN1\" VALUES (3, 0, 'I3', 'Item 3', 8, '01', 'PCS', '5|3', '', '', 'OK|OK', '', NULL)," +
-					" (3, 1, 'I4', 'Item 4', 3, '01', 'PCS', '2|1', 'C1|C2', '20270301', 'OK|OK', '', NULL)");
+					" (3, 1, 'I4', 'Item 4', 3, '02', 'PCS', '2|1', 'C1|C2', '20270301', 'OK|OK', '', NULL)");
 				xml = Export(exporter, 3, conn, "STU_StockTransacties_103_");
 				Assert.Equal("I3,I4,I4", Values(xml, "stockUpdateLine", "sku"));
 				Assert.Equal("8,2,1", Values(xml, "stockUpdateLine", "quantity"));
 				Assert.Equal(",C1,C2", Values(xml, "stockUpdateLine", "batch"));
 				Assert.Equal(",,", Values(xml, "stockUpdateLine", "expiryDate"));
+				Assert.Equal("01,02,02", Values(xml, "stockUpdateLine", "fromStorageLocation"));
 			}
 		}
 

@@ -155,6 +155,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                             lineData.BestBeforeDate = batchNumbers.Length > 1 && bestBeforeDates.Length > 1 ? (String.IsNullOrEmpty(batchNumbers[i]) ? (sboRs.GetTypedValue<DateTime?>("ExpDate").HasValue ? sboRs.GetTypedValue<DateTime?>("ExpDate").Value.ToString(Definitions.DATE_FORMAT) : "") : bestBeforeDates[i]) : (sboRs.GetTypedValue<DateTime?>("ExpDate").HasValue ? sboRs.GetTypedValue<DateTime?>("ExpDate").Value.ToString(Definitions.DATE_FORMAT) : "");
                             lineData.Quantity = quantity;
                             lineData.Uom = Convert.ToString(sboRs["unitMsr"]);
+                            lineData.WhsCode = Convert.ToString(sboRs["TordeniaWhsCode"]);
                             lineData.QualityStatusCode = qualityStatuses[i];
                             
                             // An empty or missing reason code becomes "SD".
@@ -266,9 +267,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
 
                         node = xmlDoc.CreateElement("fromStorageLocation");
                         lineListNode.AppendChild(node);
-                        // The recordset is not moved inside this loop, so every line written here
-                        // receives the same TordeniaWhsCode value.
-                        node.AppendChild(xmlDoc.CreateTextNode(sboRs.GetTypedValue<String>("TordeniaWhsCode")));
+                        // The warehouse of the receipt line the entry came from.
+                        node.AppendChild(xmlDoc.CreateTextNode(line.WhsCode));
 
                         node = xmlDoc.CreateElement("toStorageLocation");
                         lineListNode.AppendChild(node);
@@ -313,6 +313,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
             public String QualityStatusCode;
             public String ReasonCode;
             public String CustomBatch;
+            public String WhsCode;
         }
 
         #endregion
