@@ -111,11 +111,13 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 		{
 			var client = PluginTests.StartClient("oblaro_cct_validate");
 			var form = OpenInAddMode(client);
-			// Add on unsaved changes, cancelled in the warning, keeps them
+			// Add or Next on unsaved changes, cancelled in the warning, keeps them
 			Type(form, "PMXC_001", "A-01");
 			client.AddOn.Host.DialogAnswer = DialogResult.Cancel;
 			client.AddOn.OnMenuEvent("1282");
+			client.AddOn.OnMenuEvent("1288");
 			Assert.Equal("A-01", ((SboEditText)form.Controls["PMXC_001"]).Value);
+			Assert.Equal(SboFormMode.fm_ADD_MODE, form.FormMode);
 			client.AddOn.Host.DialogAnswer = DialogResult.OK;
 
 			Type(form, "PMXC_011", "2400");

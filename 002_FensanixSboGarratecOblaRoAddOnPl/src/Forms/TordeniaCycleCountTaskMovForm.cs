@@ -803,11 +803,6 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
         /// <param name="desc">if set to <c>true</c> [desc].</param>
         private void Navigate(bool beforeAction, DbQueryBuilder whereClause, bool desc)
         {
-            if (FormMode == SboFormMode.fm_FIND_MODE || FormMode == SboFormMode.fm_ADD_MODE)
-            {
-                FormMode = SboFormMode.fm_OK_MODE;
-            }
-
             m_isChecked = "Y";
 
             if (beforeAction)
@@ -815,6 +810,11 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                 if (!CheckIfChangesWillBeLostAndShowMessage())
                 {
                     return;
+                }
+
+                if (FormMode == SboFormMode.fm_FIND_MODE || FormMode == SboFormMode.fm_ADD_MODE)
+                {
+                    FormMode = SboFormMode.fm_OK_MODE;
                 }
 
                 using (var scope = TordeniaDbConnection.GetNewTransactionScope())
