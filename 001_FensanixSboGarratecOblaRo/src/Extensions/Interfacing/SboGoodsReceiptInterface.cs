@@ -45,7 +45,6 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                     return false;
                 }
 
-                fileBytes = null;
                 // The name combines the document number with the current time down to hundredths
                 // of a second. Two exports of the same document therefore get different names
                 // unless they fall in the same hundredth.
@@ -57,15 +56,15 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
 
                 String transactionRef = Convert.ToString(sboRs["Ref2"]);
 
-                String movementType = "Internal";
+                String movementType = Definitions.INTERNAL;
 
 
 
                 XmlDeclaration stockUpdateDeclaration = xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null);
                 xmlDoc.AppendChild(stockUpdateDeclaration);
 
-                XmlElement stockUpdatetNode = xmlDoc.CreateElement("stockUpdate");
-                xmlDoc.AppendChild(stockUpdatetNode);
+                XmlElement stockUpdateNode = xmlDoc.CreateElement("stockUpdate");
+                xmlDoc.AppendChild(stockUpdateNode);
 
                 // The outer key is the card code. The inner sorted dictionary orders lines by
                 // their line key, and the key begins with the item description, so lines come out
@@ -85,7 +84,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                     // count of U_TORDENIA_QUAN decides how many entries each row produces. A field
                     // without '|' splits into one element, so a length above 1 marks a
                     // multi-valued field.
-                    String[] serialNumbers = Convert.ToString(sboRs["U_TORDENIA_QUAN"]).Split('|');
+                    String[] quantities = Convert.ToString(sboRs["U_TORDENIA_QUAN"]).Split('|');
                     String[] batchNumbers = Convert.ToString(sboRs["U_TORDENIA_BATC"]).Split('|');
                     String[] bestBeforeDates = Convert.ToString(sboRs["U_TORDENIA_BBDT"]).Split('|');
                     String[] qualityStatuses = Convert.ToString(sboRs["U_TORDENIA_QYSC"]).Split('|');
@@ -96,7 +95,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                     TordeniaDictionary<Int32, String> customBatchNumbers = SboWarehouseTransferInterface.GetCustomBatchNumbers(logicalUnitsId, conn);
 
 
-                    for (int i = 0; i < serialNumbers.Length; i++)
+                    for (int i = 0; i < quantities.Length; i++)
                     {
                         #region Line information
 
@@ -128,7 +127,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                         // Multi-valued entries are parsed with the invariant culture, so "2.5|1"
                         // yields 2.5 and 1. A single entry takes the row's Quantity column
                         // instead.
-                        Double quantity = serialNumbers.Length > 1 ? Convert.ToDouble(serialNumbers[i], CultureInfo.InvariantCulture) : Convert.ToDouble(sboRs["Quantity"]);
+                        Double quantity = quantities.Length > 1 ? Convert.ToDouble(quantities[i], CultureInfo.InvariantCulture) : Convert.ToDouble(sboRs["Quantity"]);
 
                         // The key includes the document line number and the custom batch, so only
                         // entries of the same receipt line can merge. An empty expiry part is used
@@ -176,17 +175,17 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
 
                 // Each card code becomes its own stockUpdateList, with a header carrying the card
                 // code as localPrincipalID.
-                foreach (var pricipalIdKVP in cardCodeOrderedLines.Keys)
+                foreach (var principalId in cardCodeOrderedLines.Keys)
                 {
                     XmlElement stockUpdatesNode = xmlDoc.CreateElement("stockUpdateList");
-                    stockUpdatetNode.AppendChild(stockUpdatesNode);
+                    stockUpdateNode.AppendChild(stockUpdatesNode);
                     
                     XmlElement headerNode = xmlDoc.CreateElement("stockUpdateHeader");
                     stockUpdatesNode.AppendChild(headerNode);
 
                     XmlElement node = xmlDoc.CreateElement("localPrincipalID");
                     headerNode.AppendChild(node);
-                    node.AppendChild(xmlDoc.CreateTextNode(pricipalIdKVP));
+                    node.AppendChild(xmlDoc.CreateTextNode(principalId));
 
                     node = xmlDoc.CreateElement("DocDate");
                     headerNode.AppendChild(node);
@@ -201,27 +200,27 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                     headerNode.AppendChild(node);
                     node.AppendChild(xmlDoc.CreateTextNode(movementType));
 
-                    XmlElement lineNode = xmlDoc.CreateElement("stockUpdateLineList");
-                    stockUpdatesNode.AppendChild(lineNode);
+                    XmlElement lineListNode = xmlDoc.CreateElement("stockUpdateLineList");
+                    stockUpdatesNode.AppendChild(lineListNode);
 
-                    foreach (var line in cardCodeOrderedLines[pricipalIdKVP].Values)
+                    foreach (var line in cardCodeOrderedLines[principalId].Values)
                     {                        
                         
-                        XmlElement lineListNode = xmlDoc.CreateElement("stockUpdateLine");
-                        lineNode.AppendChild(lineListNode);
+                        XmlElement lineNode = xmlDoc.CreateElement("stockUpdateLine");
+                        lineListNode.AppendChild(lineNode);
                         
                         node = xmlDoc.CreateElement("sku");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode(line.ItemCode));
 
                         node = xmlDoc.CreateElement("quantity");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         // XmlConvert writes the double culture-independently, so 2.5 is always
                         // written as "2.5", never "2,5".
                         node.AppendChild(xmlDoc.CreateTextNode(XmlConvert.ToString(line.Quantity)));
 
                         node = xmlDoc.CreateElement("expiryDate");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         if (!String.IsNullOrEmpty(line.BestBeforeDate))
                         {
                             // The stored text is parsed and re-formatted with the same pattern. A
@@ -237,41 +236,41 @@ namespace Fensanix.Sbo.Garratec.OblaRo.Extensions.Interfacing
                         }
 
                         node = xmlDoc.CreateElement("uom");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode(line.Uom));
 
                         node = xmlDoc.CreateElement("batch");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode(line.BatchNr));
 
                         node = xmlDoc.CreateElement("customBatchName");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         // Falls back to the batch number when no custom batch name was found.
                         node.AppendChild(xmlDoc.CreateTextNode(String.IsNullOrEmpty(line.CustomBatch) ? line.BatchNr : line.CustomBatch));
 
                         node = xmlDoc.CreateElement("oldStatus");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode(""));
 
                         node = xmlDoc.CreateElement("newStatus");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode(line.QualityStatusCode));
 
                         node = xmlDoc.CreateElement("reasonCode");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode(line.ReasonCode));
 
                         node = xmlDoc.CreateElement("UpdateType");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         node.AppendChild(xmlDoc.CreateTextNode("QP"));
 
                         node = xmlDoc.CreateElement("fromStorageLocation");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
                         // The warehouse of the receipt line the entry came from.
                         node.AppendChild(xmlDoc.CreateTextNode(line.WhsCode));
 
                         node = xmlDoc.CreateElement("toStorageLocation");
-                        lineListNode.AppendChild(node);
+                        lineNode.AppendChild(node);
 
                     }
 
