@@ -5,6 +5,7 @@ using Fensanix.Foundation.Data.Sbo.BusinessObjects;
 using Fensanix.Foundation.Diagnostics;
 using Fensanix.Foundation.SboGui;
 using Fensanix.Foundation.SboGui.Utilities;
+using Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Definitions;
 using Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms;
 using SAPbouiCOM;
 using Application = SAPbouiCOM.Application;
@@ -44,8 +45,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin
 				{
 					this.AddOn.SboConnection.EnlistTransaction(System.Transactions.Transaction.Current);
 
-					this.AddOn.AddUpdateUserPermission("TORDENIA_MOV_BAAL", "Bravetor batch allocation", "TORDENIA_MOV_01", SboUserPermissionOptions.AllowAccess, "TORDENIA_PR", false);
-					this.AddOn.AddUpdateUserPermission("TORDENIA_MOV_CYCT", "Bravetor cycle count tasks", "TORDENIA_MOV_02", SboUserPermissionOptions.AllowAccess, "TORDENIA_PR", false);
+					this.AddOn.AddUpdateUserPermission(TordeniaUserPermissionCodesOblaRo.BATCH_ALLOCATION, "Bravetor batch allocation", TordeniaFormTypeOblaRo.BRAVETOR_BATCH_ALLOCATION, SboUserPermissionOptions.AllowAccess, "TORDENIA_PR", false);
+					this.AddOn.AddUpdateUserPermission(TordeniaUserPermissionCodesOblaRo.MOV_CYCLE_COUNT_TASK, "Bravetor cycle count tasks", TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK, SboUserPermissionOptions.AllowAccess, "TORDENIA_PR", false);
 
 					transactionScope.Complete();
 				}
@@ -70,13 +71,13 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin
 			var purchaseMenu = rootMenuItem.SubMenus.Item("TORDENIA_0031");
 			if (purchaseMenu != null)
 			{
-				application.AddMenuItem(purchaseMenu, "TORDENIA_DR_BAAL", "Bravetor batch toewijzing", BoMenuType.mt_STRING);
+				application.AddMenuItem(purchaseMenu, TordeniaMenuUIDOblaRo.DR_BATCH_ALLOCATIONMENU, "Bravetor batch toewijzing", BoMenuType.mt_STRING);
 			}
 
 			var toolsMenu = rootMenuItem.SubMenus.Item("TORDENIA_0026");
 			if (toolsMenu != null)
 			{
-				application.AddMenuItem(toolsMenu, "TORDENIA_MOV_CYCT", "Bravetor cycle count task", BoMenuType.mt_STRING);
+				application.AddMenuItem(toolsMenu, TordeniaMenuUIDOblaRo.MOV_CYCLE_COUNT_TASK, "Bravetor cycle count task", BoMenuType.mt_STRING);
 			}
 		}
 
@@ -88,13 +89,13 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin
 			{
 				switch (e.MenuUID)
 				{
-					case "TORDENIA_DR_BAAL":
+					case TordeniaMenuUIDOblaRo.DR_BATCH_ALLOCATIONMENU:
 					{
 						var form = new TordeniaBravetorBatchAllocationForm(this.AddOn, SboApplicationHelper.GetUniqueID(), null);
 						this.AddOn.AddUserForm(form);
 					}
 					break;
-					case "TORDENIA_MOV_CYCT":
+					case TordeniaMenuUIDOblaRo.MOV_CYCLE_COUNT_TASK:
 					{
 						var form = new TordeniaCycleCountTaskMovForm(this.AddOn, SboApplicationHelper.GetUniqueID(), null);
 						this.AddOn.AddUserForm(form);

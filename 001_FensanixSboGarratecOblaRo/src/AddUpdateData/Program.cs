@@ -156,12 +156,12 @@ namespace AddUpdateData
                     // Mandatory field limited to two valid values, defaulting to AFTER_DELIVERY;
                     // size 20 fits the longer value, AFTER_DELIVERY, at 14 characters.
                     SboColumnDefinitionAttribute attr = new SboColumnDefinitionAttribute("U_TORDENIA_MOV_SDSP", "Send DSP file", SboFieldType.db_Alpha, 20, SboFieldSubType.st_NotApplicable);
-                    attr.DefaultValue = "AFTER_DELIVERY";
+                    attr.DefaultValue = TordeniaMovSendDSPCodes.AFTER_DELIVERY_CREATED;
                     attr.IsMandatory = true;
                     attr.ValidColumnValues = new SboValidValue[2];
-                    attr.ValidColumnValues[0].Value = "AFTER_DELIVERY";
+                    attr.ValidColumnValues[0].Value = TordeniaMovSendDSPCodes.AFTER_DELIVERY_CREATED;
                     attr.ValidColumnValues[0].Description = "Na levering";
-                    attr.ValidColumnValues[1].Value = "AFTER_PACKING";
+                    attr.ValidColumnValues[1].Value = TordeniaMovSendDSPCodes.AFTER_PACKING;
                     attr.ValidColumnValues[1].Description = "Na verpakking";
                     sboUserFieldProvider.AddUpdateUserfield("OCRD", attr);
 
@@ -181,22 +181,22 @@ namespace AddUpdateData
                     #region DG
                     // Mandatory on items, with L and S as the only valid values and S as the
                     // default.
-                    SboColumnDefinitionAttribute attrDG = new SboColumnDefinitionAttribute("U_TORDENIA_DG_LIQSOL", "Dg liquid or solid", SboFieldType.db_Alpha, 10, SboFieldSubType.st_NotApplicable);
-                    attrDG.DefaultValue = "S";
+                    SboColumnDefinitionAttribute attrDG = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_LiquidOrSolid.NAME, TordeniaItemTable.Columns.Dg_LiquidOrSolid.DESCR, TordeniaItemTable.Columns.Dg_LiquidOrSolid.TYPE, TordeniaItemTable.Columns.Dg_LiquidOrSolid.SIZE, SboFieldSubType.st_NotApplicable);
+                    attrDG.DefaultValue = TordeniaItemTable.Columns.Dg_LiquidOrSolid.SOLID;
                     attrDG.IsMandatory = true;
                     attrDG.ValidColumnValues = new SboValidValue[2];
-                    attrDG.ValidColumnValues[0].Value = "L";
+                    attrDG.ValidColumnValues[0].Value = TordeniaItemTable.Columns.Dg_LiquidOrSolid.LIQUID;
                     attrDG.ValidColumnValues[0].Description = "Liquid";
-                    attrDG.ValidColumnValues[1].Value = "S";
+                    attrDG.ValidColumnValues[1].Value = TordeniaItemTable.Columns.Dg_LiquidOrSolid.SOLID;
                     attrDG.ValidColumnValues[1].Description = "Solid";
                     sboUserFieldProvider.AddUpdateUserfield("OITM", attrDG);
 
                     // Both volume fields are float quantities given size 0, with no valid-value
                     // list or default.
-                    SboColumnDefinitionAttribute attrDG1 = new SboColumnDefinitionAttribute("U_TORDENIA_DG_VOLKVE", "Dg Volume solid", SboFieldType.db_Float, 0, SboFieldSubType.st_Quantity);
+                    SboColumnDefinitionAttribute attrDG1 = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_VolumeSolide.NAME, TordeniaItemTable.Columns.Dg_VolumeSolide.DESCR, TordeniaItemTable.Columns.Dg_VolumeSolide.TYPE, TordeniaItemTable.Columns.Dg_VolumeSolide.SIZE, TordeniaItemTable.Columns.Dg_VolumeSolide.SUB_TYPE);
                     sboUserFieldProvider.AddUpdateUserfield("OITM", attrDG1);
 
-                    SboColumnDefinitionAttribute attrDG2 = new SboColumnDefinitionAttribute("U_TORDENIA_DG_VOLSKU", "Dg Volume liquid", SboFieldType.db_Float, 0, SboFieldSubType.st_Quantity);
+                    SboColumnDefinitionAttribute attrDG2 = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_VolumeLiquid.NAME, TordeniaItemTable.Columns.Dg_VolumeLiquid.DESCR, TordeniaItemTable.Columns.Dg_VolumeLiquid.TYPE, TordeniaItemTable.Columns.Dg_VolumeLiquid.SIZE, TordeniaItemTable.Columns.Dg_VolumeLiquid.SUB_TYPE);
                     sboUserFieldProvider.AddUpdateUserfield("OITM", attrDG2);
                     #endregion
                 }

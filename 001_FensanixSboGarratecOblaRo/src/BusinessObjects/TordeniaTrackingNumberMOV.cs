@@ -3,11 +3,12 @@ using Fensanix.Foundation.Data.Sbo.Attributes;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions;
 using Fensanix.Foundation.Data.Sbo;
 using Fensanix.Foundation;
+using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Garratec.OblaRo.BusinessObjects
 {
-    [SboTableDefinition("@TORDENIA_MOV_TRACR", "Tracking number range", SboUserTableType.Document)]
-    [SboUserDefinedObject("@TORDENIA_MOV_TRACR", "Tracking number range", CanFind = true, CanCreateDefaultForm = true)]
+    [SboTableDefinition(TordeniaTrackingNumberTableMOV.NAME, TordeniaTrackingNumberTableMOV.DESCR, SboUserTableType.Document)]
+    [SboUserDefinedObject(TordeniaTrackingNumberTableMOV.NAME, TordeniaTrackingNumberTableMOV.DESCR, CanFind = true, CanCreateDefaultForm = true)]
     public class TordeniaTrackingNumberMOV
     {
         [SboColumnDefinition("Code", "Code", SboFieldType.Alpha_Char, IsUserField = false, IsPrimaryKey = true)]

@@ -6,11 +6,12 @@ using Fensanix.Foundation.SboGui;
 using Fensanix.Foundation.SboGui.Attributes;
 using Fensanix.Foundation.SboGui.Controls;
 using Fensanix.Foundation.WinGui;
+using Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Definitions;
 using Fensanix.Sbo.Garratec.OblaRo.Providers;
 
 namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 {
-	[SboForm(SboFormLoadType.Embedded, "TORDENIA_MOV_01", "TORDENIA_DR_BAAL")]
+	[SboForm(SboFormLoadType.Embedded, TordeniaFormTypeOblaRo.BRAVETOR_BATCH_ALLOCATION, TordeniaMenuUIDOblaRo.DR_BATCH_ALLOCATIONMENU)]
 	public class TordeniaBravetorBatchAllocationForm : SboForm
 	{
 		private struct Defs
