@@ -3,13 +3,14 @@ using Fensanix.Foundation.Data.Sbo.Attributes;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Convertors;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions;
+using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Garratec.OblaRo.BusinessObjects
 {
     /// <summary>
     /// Definition class of the cycle count task line.
     /// </summary>
-    [SboTableDefinition("TORDENIA_CCTL_MOV")]
+    [SboTableDefinition(TordeniaCycleCountTaskLinesBravetorTable.NAME)]
     public class TordeniaCycleCountTaskLineMov : TordeniaBasicDocumentLine
     {
         public TordeniaCycleCountTaskLineMov() { }
@@ -176,7 +177,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.BusinessObjects
         /// </summary>
         /// <value>The reference in itri.</value>
         [SboColumnDefinition("ItemTransactionalInfoKey", CanBeNull = true)]
-        public int? itriKey
+        public int? ItriKey
         {
             get { return m_itriKey; }
             set { m_itriKey = value; }

@@ -5,14 +5,15 @@ using Fensanix.Foundation.Data.Sbo.BusinessObjects.Convertors;
 using Fensanix.Foundation.Data.Sbo.BusinessObjects.Definitions;
 using Fensanix.Foundation.Data.Sbo.Attributes;
 using Fensanix.Sbo.Garratec.OblaRo.Providers;
+using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables;
 
 namespace Fensanix.Sbo.Garratec.OblaRo.BusinessObjects
 {
     /// <summary>
     /// Definition class of the cycle count task.
     /// </summary>
-    [SboObjectType("TORDENIA_CCTH_MOV")]
-    [SboTableDefinition("TORDENIA_CCTH_MOV")]
+    [SboObjectType(TordeniaCycleCountTaskBravetorTable.NAME)]
+    [SboTableDefinition(TordeniaCycleCountTaskBravetorTable.NAME)]
     [SboBusinessObject(typeof(TordeniaCycleCountTaskProviderOblaRo), true, TordeniaBoStyleVersion = 2)]
     public class TordeniaCycleCountTaskMov : TordeniaBasicDocument<TordeniaCycleCountTaskLineMov>
     {
@@ -84,7 +85,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.BusinessObjects
         /// </summary>
         /// <value>The to bulk location.</value>
         [SboColumnDefinition("ToBulckLocation", CanBeNull = true)]
-        public string ToFBulckLocation
+        public string ToBulckLocation
         {
             get { return m_toBulcklocation; }
             set { m_toBulcklocation = value; }

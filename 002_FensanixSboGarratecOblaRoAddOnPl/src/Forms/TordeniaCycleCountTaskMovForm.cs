@@ -17,7 +17,9 @@ using Fensanix.Foundation.SboGui.Controls;
 using Fensanix.Foundation.SboGui.Controls.ComboBox;
 using Fensanix.Foundation.SboGui.Controls.Matrix;
 using Fensanix.Foundation.SboGui.Data;
+using Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Definitions;
 using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects;
+using Fensanix.Sbo.Garratec.OblaRo.BusinessObjects.Definitions.Tables;
 using Fensanix.Sbo.Garratec.OblaRo.Providers;
 using Fensanix.Foundation;
 
@@ -26,7 +28,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 	/// <summary>
 	/// Cycle count task form definition
 	/// </summary>
-	[SboForm(SboFormLoadType.OnStart, "TORDENIA_MOV_02", "TORDENIA_MOV_CYCT")]
+	[SboForm(SboFormLoadType.OnStart, TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK, TordeniaMenuUIDOblaRo.MOV_CYCLE_COUNT_TASK)]
 	internal partial class TordeniaCycleCountTaskMovForm : SboForm
 	{
 		#region Constructors
@@ -69,8 +71,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
             #region Global variables
 
-            var desc = 5;
-            var estatic = this.Width - 265;
+            var top = 5;
+            var rightStatic = this.Width - 265;
             #endregion
 
             #region Dummy
@@ -84,7 +86,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             m_okButton = Controls.Add<SboButton>(Definitions.OK_BUTTON_ID);
             m_okButton.Location = new Point(Definitions.LEFT_STATIC, Size.Height - 60);
             m_okButton.Size = new Size(65, Definitions.BUTTON_HEIGHT);
-            m_okButton.Click += new EventHandler<SboButtonEventArgs>(m_okButton_Click);            
+            m_okButton.Click += m_okButton_Click;            
 
             m_cancelButton = Controls.Add<SboButton>(Definitions.CANCEL_BUTTON_ID);
             m_cancelButton.Location = new Point(Width - (m_okButton.Width + 20), m_okButton.Top);
@@ -103,23 +105,23 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             #region Filter
 
             m_docEntryEditText = Controls.Add<SboEditText>(Definitions.DOCENTRY_EDIT_TEXT_ID);
-            m_docEntryEditText.Location = new Point(estatic + Definitions.OFFSET_EDIT, desc);
+            m_docEntryEditText.Location = new Point(rightStatic + Definitions.OFFSET_EDIT, top);
             m_docEntryEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_docEntryEditText.LinkTo = Definitions.DOCENTRY_STATIC_TEXT_ID;
             m_docEntryEditText.AffectsFormMode = true;
             m_docEntryEditText.Validate += m_integerEditText_Validate;
 
             m_docEntryStaticText = Controls.Add<SboStaticText>(Definitions.DOCENTRY_STATIC_TEXT_ID);
-            m_docEntryStaticText.Location = new Point(estatic, desc);
+            m_docEntryStaticText.Location = new Point(rightStatic, top);
             m_docEntryStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_docEntryStaticText.LinkTo = Definitions.DOCENTRY_EDIT_TEXT_ID;
             m_docEntryStaticText.Caption = "TaskId";
             m_docEntryStaticText.LocalizationKey = LocalizationKey + ".LblTaskId";
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
 
             m_statusComboBox = Controls.Add<SboComboBox>(Definitions.STATUS_COMBO_BOX_ID);
-            m_statusComboBox.Location = new Point(estatic + Definitions.OFFSET_EDIT, desc);
+            m_statusComboBox.Location = new Point(rightStatic + Definitions.OFFSET_EDIT, top);
             m_statusComboBox.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_statusComboBox.LinkTo = Definitions.DOCENTRY_EDIT_TEXT_ID;
             m_statusComboBox.AffectsFormMode = true;
@@ -128,15 +130,15 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
 
             m_statusStaticText = Controls.Add<SboStaticText>(Definitions.STATUS_STATIC_TEXT_ID);
-            m_statusStaticText.Location = new Point(estatic, desc);
+            m_statusStaticText.Location = new Point(rightStatic, top);
             m_statusStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_statusStaticText.LinkTo = Definitions.STATUS_COMBO_BOX_ID;
             m_statusStaticText.Caption = "Status";
             m_statusStaticText.LocalizationKey = LocalizationKey + ".LblStatus";
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             m_remarksMultiLineEditText = Controls.Add<SboMultiLineEditText>(Definitions.REMARKS_MULTILINE_EDIT_TEXT_ID);
-            m_remarksMultiLineEditText.Location = new Point(estatic + Definitions.OFFSET_EDIT, desc);
+            m_remarksMultiLineEditText.Location = new Point(rightStatic + Definitions.OFFSET_EDIT, top);
             m_remarksMultiLineEditText.Size = new Size(Definitions.EDIT_WIDTH, 44);
             m_remarksMultiLineEditText.LinkTo = Definitions.PRINCIPAL_NAME_EDIT_TEXT_ID;
             m_remarksMultiLineEditText.AffectsFormMode = true;
@@ -144,7 +146,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
 
             m_remarksStaticText = Controls.Add<SboStaticText>(Definitions.REMARKS_STATIC_TEXT_ID);
-            m_remarksStaticText.Location = new Point(estatic, desc);
+            m_remarksStaticText.Location = new Point(rightStatic, top);
             m_remarksStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_remarksStaticText.LinkTo = Definitions.REMARKS_MULTILINE_EDIT_TEXT_ID;
             m_remarksStaticText.Caption = "Remarks";
@@ -153,13 +155,13 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             // 1 st col
 
             m_fromLocationEditText = Controls.Add<SboEditText>(Definitions.FROM_LOCATION_EDIT_TEXT_ID);
-            m_fromLocationEditText.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_fromLocationEditText.Location = new Point(Definitions.LEFT_EDIT, top);
             m_fromLocationEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_fromLocationEditText.LinkTo = Definitions.FROM_LOCATION_STATIC_TEXT_ID;
 
 
             m_fromLocationStaticText = Controls.Add<SboStaticText>(Definitions.FROM_LOCATION_STATIC_TEXT_ID);
-            m_fromLocationStaticText.Location = new Point(Definitions.LEFT_STATIC, desc);
+            m_fromLocationStaticText.Location = new Point(Definitions.LEFT_STATIC, top);
             m_fromLocationStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_fromLocationStaticText.LinkTo = Definitions.FROM_LOCATION_EDIT_TEXT_ID;
             m_fromLocationStaticText.Caption = "Location";
@@ -169,24 +171,24 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
 
             m_toLocationEditText = Controls.Add<SboEditText>(Definitions.TO_LOCATION_EDIT_TEXT_ID);
-            m_toLocationEditText.Location = new Point(Definitions.CENTER_EDIT, desc);
+            m_toLocationEditText.Location = new Point(Definitions.CENTER_EDIT, top);
             m_toLocationEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_toLocationEditText.LinkTo = Definitions.FROM_LOCATION_STATIC_TEXT_ID;
 
             m_toLocationStaticText = Controls.Add<SboStaticText>(Definitions.TO_LOCATION_STATIC_TEXT_ID);
-            m_toLocationStaticText.Location = new Point(Definitions.CENTER_STATIC, desc);
+            m_toLocationStaticText.Location = new Point(Definitions.CENTER_STATIC, top);
             m_toLocationStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_toLocationStaticText.Caption = "To";
             m_toLocationStaticText.LocalizationKey = LocalizationKey + ".LblToLocation";
             m_toLocationStaticText.LinkTo = Definitions.TO_LOCATION_EDIT_TEXT_ID;
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             #region Choose from lists
 
             // 1st col
 
             m_principalIDEditText = Controls.Add<SboEditText>(Definitions.PRINCIPALID_EDIT_TEXT_ID);
-            m_principalIDEditText.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_principalIDEditText.Location = new Point(Definitions.LEFT_EDIT, top);
             m_principalIDEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_principalIDEditText.LinkTo = Definitions.PRINCIPALID_STATIC_TEXT_ID;
             m_principalIDEditText.AffectsFormMode = false;
@@ -199,61 +201,61 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
 
             m_principalIDStaticText = Controls.Add<SboStaticText>(Definitions.PRINCIPALID_STATIC_TEXT_ID);
-            m_principalIDStaticText.Location = new Point(Definitions.LEFT_STATIC, desc);
+            m_principalIDStaticText.Location = new Point(Definitions.LEFT_STATIC, top);
             m_principalIDStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_principalIDStaticText.LinkTo = Definitions.PRINCIPALID_EDIT_TEXT_ID;
             m_principalIDStaticText.Caption = "Principal ID";
             m_principalIDStaticText.LocalizationKey = LocalizationKey + ".LblPrincipalID";
 
             m_principalIDLinkedButton = Controls.Add<SboLinkedButton>(Definitions.PRINCIPALID_LINKED_BUTTON_ID);
-            m_principalIDLinkedButton.Location = new Point(Definitions.LEFT_EDIT - 15, desc);
+            m_principalIDLinkedButton.Location = new Point(Definitions.LEFT_EDIT - 15, top);
             m_principalIDLinkedButton.LinkedBusinessObject = SboBusinessObjectType.BoBusinessPartners;
             m_principalIDLinkedButton.LinkTo = Definitions.PRINCIPALID_EDIT_TEXT_ID;
             m_principalIDLinkedButton.Size = new Size(9, 9);
             m_principalIDLinkedButton.Enabled = true;
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             m_principalNameEditText = Controls.Add<SboEditText>(Definitions.PRINCIPAL_NAME_EDIT_TEXT_ID);
-            m_principalNameEditText.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_principalNameEditText.Location = new Point(Definitions.LEFT_EDIT, top);
             m_principalNameEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_principalNameEditText.LinkTo = Definitions.PRINCIPALID_STATIC_TEXT_ID;
             m_principalNameEditText.AffectsFormMode = false;
             m_principalNameEditText.Enabled = false;
 
             m_principalNameStaticText = Controls.Add<SboStaticText>(Definitions.PRINCIPAL_NAME_STATIC_TEXT_ID);
-            m_principalNameStaticText.Location = new Point(Definitions.LEFT_STATIC, desc);
+            m_principalNameStaticText.Location = new Point(Definitions.LEFT_STATIC, top);
             m_principalNameStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_principalNameStaticText.LinkTo = Definitions.PRINCIPAL_NAME_EDIT_TEXT_ID;
             m_principalNameStaticText.Caption = "Name";
             m_principalNameStaticText.LocalizationKey = LocalizationKey + ".LblPrincipalName";
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             m_versionEditText = Controls.Add<SboEditText>(Definitions.VERSION_EDIT_TEXT_ID);
-            m_versionEditText.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_versionEditText.Location = new Point(Definitions.LEFT_EDIT, top);
             m_versionEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_versionEditText.LinkTo = Definitions.VERSION_STATIC_TEXT_ID;
             m_versionEditText.Enabled = false;
 
             m_versionStaticText = Controls.Add<SboStaticText>(Definitions.VERSION_STATIC_TEXT_ID);
-            m_versionStaticText.Location = new Point(Definitions.LEFT_STATIC, desc);
+            m_versionStaticText.Location = new Point(Definitions.LEFT_STATIC, top);
             m_versionStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_versionStaticText.LinkTo = Definitions.VERSION_EDIT_TEXT_ID;
             m_versionStaticText.Caption = "Version";
             m_versionStaticText.LocalizationKey = LocalizationKey + ".LblVersion";
 
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             // 1 col
 
             m_fromTimeEditText = Controls.Add<SboEditText>(Definitions.FROM_TIME_EDIT_TEXT_ID);
-            m_fromTimeEditText.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_fromTimeEditText.Location = new Point(Definitions.LEFT_EDIT, top);
             m_fromTimeEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_fromTimeEditText.LinkTo = Definitions.FROM_TIME_STATIC_TEXT_ID;
             m_fromTimeEditText.Validate += m_integerEditText_ValidateTime;
 
 
             m_fromTimeStaticText = Controls.Add<SboStaticText>(Definitions.FROM_TIME_STATIC_TEXT_ID);
-            m_fromTimeStaticText.Location = new Point(Definitions.LEFT_STATIC, desc);
+            m_fromTimeStaticText.Location = new Point(Definitions.LEFT_STATIC, top);
             m_fromTimeStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_fromTimeStaticText.LinkTo = Definitions.FROM_TIME_EDIT_TEXT_ID;
             m_fromTimeStaticText.Caption = "Time";
@@ -264,23 +266,23 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
 
             m_toTimeEditText = Controls.Add<SboEditText>(Definitions.TO_TIME_EDIT_TEXT_ID);
-            m_toTimeEditText.Location = new Point(Definitions.CENTER_EDIT, desc);
+            m_toTimeEditText.Location = new Point(Definitions.CENTER_EDIT, top);
             m_toTimeEditText.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_toTimeEditText.LinkTo = Definitions.FROM_TIME_STATIC_TEXT_ID;
             m_toTimeEditText.Validate += m_integerEditText_ValidateTime;
 
             m_toTimeStaticText = Controls.Add<SboStaticText>(Definitions.TO_TIME_STATIC_TEXT_ID);
-            m_toTimeStaticText.Location = new Point(Definitions.CENTER_STATIC, desc);
+            m_toTimeStaticText.Location = new Point(Definitions.CENTER_STATIC, top);
             m_toTimeStaticText.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_toTimeStaticText.Caption = "To";
             m_toTimeStaticText.LocalizationKey = LocalizationKey + ".LblToTime";
             m_toTimeStaticText.LinkTo = Definitions.TO_TIME_EDIT_TEXT_ID;
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             // 1 col
 
             m_todaysPickedStockCheckbox = Controls.Add<SboCheckBox>(Definitions.TODAYS_PICKEDSTOCK_CHECK_BOX_ID);
-            m_todaysPickedStockCheckbox.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_todaysPickedStockCheckbox.Location = new Point(Definitions.LEFT_EDIT, top);
             m_todaysPickedStockCheckbox.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_todaysPickedStockCheckbox.AffectsFormMode = true;
             m_todaysPickedStockCheckbox.Enabled = true;
@@ -289,11 +291,11 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             UserDataSources.Add(Definitions.TODAYS_PICKEDSTOCK_DATA_SOURCE_ID, SboUserDataSourceDataType.dst_String);
             m_todaysPickedStockCheckbox.BindToDataSource("", Definitions.TODAYS_PICKEDSTOCK_DATA_SOURCE_ID);
 
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
 
             m_showOnlyDifferencesStockCheckbox = Controls.Add<SboCheckBox>(Definitions.SHOW_DIFFERENCES_CHECK_BOX_ID);
-            m_showOnlyDifferencesStockCheckbox.Location = new Point(Definitions.LEFT_EDIT, desc);
+            m_showOnlyDifferencesStockCheckbox.Location = new Point(Definitions.LEFT_EDIT, top);
             m_showOnlyDifferencesStockCheckbox.Size = new Size(Definitions.EDIT_WIDTH, 14);
             m_showOnlyDifferencesStockCheckbox.AffectsFormMode = true;
             m_showOnlyDifferencesStockCheckbox.Enabled = true;
@@ -301,19 +303,19 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             m_showOnlyDifferencesStockCheckbox.Caption = "Show differences";
             m_showOnlyDifferencesStockCheckbox.LocalizationKey = LocalizationKey + ".LblShowDifferences";
             UserDataSources.Add(Definitions.SHOW_DIFFERENCES_DATA_SOURCE_ID, SboUserDataSourceDataType.dst_String);
-            desc += Definitions.NEXT_CONTROL_HEIGHT;
+            top += Definitions.NEXT_CONTROL_HEIGHT;
 
             #endregion
 
             #region Additional buttons
 
             m_filterButton = Controls.Add<SboButton>(Definitions.FILTER_BUTTON_ID);
-            m_filterButton.Location = new Point(Definitions.CENTER_EDIT, desc);
+            m_filterButton.Location = new Point(Definitions.CENTER_EDIT, top);
             m_filterButton.Size = new Size(Definitions.STATIC_WIDTH, 14);
             m_filterButton.Click += m_filterButton_Click;
             m_filterButton.Caption = "Filter";
             m_filterButton.LocalizationKey = LocalizationKey + ".BtnFilter";
-            desc += Definitions.NEXT_CONTROL_HEIGHT * 3;
+            top += Definitions.NEXT_CONTROL_HEIGHT * 3;
             #endregion
 
             #endregion
@@ -323,8 +325,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             m_taskLinesDataTable = DataTables.Add(Definitions.TASK_LINES_DATA_TABLE_ID);
 
             m_taskLinesMatrix = Controls.Add<SboMatrix>(Definitions.TASK_LINES_MATRIX_ID);
-            m_taskLinesMatrix.Location = new Point(Definitions.LEFT_STATIC, desc);
-            m_taskLinesMatrix.Size = new Size(Width - Definitions.LEFT_STATIC * 2, Height - desc - Definitions.NEXT_CONTROL_HEIGHT - (Height - m_okButton.Location.Y));
+            m_taskLinesMatrix.Location = new Point(Definitions.LEFT_STATIC, top);
+            m_taskLinesMatrix.Size = new Size(Width - Definitions.LEFT_STATIC * 2, Height - top - Definitions.NEXT_CONTROL_HEIGHT - (Height - m_okButton.Location.Y));
             m_taskLinesMatrix.SelectionMode = SboMatrixSelectionMode.ssmSingleSelection;
             m_taskLinesMatrix.LocalizationKey = LocalizationKey + ".TaskLineMatrix";
             m_taskLinesMatrix.AffectsFormMode = false;
@@ -400,12 +402,12 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
             #region Choose from list pump
 
-            desc = Definitions.NEXT_CONTROL_HEIGHT;
+            top = Definitions.NEXT_CONTROL_HEIGHT;
             m_chooseFromListDataTable = DataTables.Add(Definitions.CHOOSE_FROM_LIST_DATA_TABLE_ID);
 
             m_chooseFromListMatrix = Controls.Add<SboMatrix>(Definitions.CHOOSE_FROM_LIST_MATRIX_ID);
-            m_chooseFromListMatrix.Location = new Point(Definitions.LEFT_STATIC, desc);
-            m_chooseFromListMatrix.Size = new Size(Width - Definitions.LEFT_STATIC * 2, Height - desc - Definitions.NEXT_CONTROL_HEIGHT - (Height - m_okButton.Location.Y));
+            m_chooseFromListMatrix.Location = new Point(Definitions.LEFT_STATIC, top);
+            m_chooseFromListMatrix.Size = new Size(Width - Definitions.LEFT_STATIC * 2, Height - top - Definitions.NEXT_CONTROL_HEIGHT - (Height - m_okButton.Location.Y));
             m_chooseFromListMatrix.SelectionMode = SboMatrixSelectionMode.ssmSingleSelection;
             m_chooseFromListMatrix.LocalizationKey = LocalizationKey + ".ChooseFromListMatrix";
             m_chooseFromListMatrix.AffectsFormMode = false;
@@ -495,14 +497,14 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
                     var formattedSearchProvider = new SboFormattedSearchProvider(conn);
 
-                    using (var formattedSearch = formattedSearchProvider.GetFormattedSearchIndex("TORDENIA_MOV_02", Definitions.FROM_LOCATION_EDIT_TEXT_ID, null))
+                    using (var formattedSearch = formattedSearchProvider.GetFormattedSearchIndex(TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK, Definitions.FROM_LOCATION_EDIT_TEXT_ID, null))
                     {
                         if (formattedSearch == null)
                         {
                             using (var newFormattedSearch = formattedSearchProvider.GetNewBO())
                             {
                                 newFormattedSearch.ActionType = SboFormattedSearchAction.Refresh;
-                                newFormattedSearch.FormType = "TORDENIA_MOV_02";
+                                newFormattedSearch.FormType = TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK;
                                 newFormattedSearch.ItemID = Definitions.FROM_LOCATION_EDIT_TEXT_ID;
                                 newFormattedSearch.UserQueryID = userQueryID;
                                 formattedSearchProvider.AddBO(newFormattedSearch);
@@ -511,21 +513,21 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                         else
                         {
                             formattedSearch.ActionType = SboFormattedSearchAction.Refresh;
-                            formattedSearch.FormType = "TORDENIA_MOV_02";
+                            formattedSearch.FormType = TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK;
                             formattedSearch.ItemID = Definitions.FROM_LOCATION_EDIT_TEXT_ID;
                             formattedSearch.UserQueryID = userQueryID;
                             formattedSearchProvider.UpdateBO(formattedSearch, false, false);
                         }
                     }
 
-                    using (var formattedSearch = formattedSearchProvider.GetFormattedSearchIndex("TORDENIA_MOV_02", Definitions.TO_LOCATION_EDIT_TEXT_ID, null))
+                    using (var formattedSearch = formattedSearchProvider.GetFormattedSearchIndex(TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK, Definitions.TO_LOCATION_EDIT_TEXT_ID, null))
                     {
                         if (formattedSearch == null)
                         {
                             using (var newFormattedSearch = formattedSearchProvider.GetNewBO())
                             {
                                 newFormattedSearch.ActionType = SboFormattedSearchAction.Refresh;
-                                newFormattedSearch.FormType = "TORDENIA_MOV_02";
+                                newFormattedSearch.FormType = TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK;
                                 newFormattedSearch.ItemID = Definitions.TO_LOCATION_EDIT_TEXT_ID;
                                 newFormattedSearch.UserQueryID = userQueryID;
                                 formattedSearchProvider.AddBO(newFormattedSearch);
@@ -534,7 +536,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                         else
                         {
                             formattedSearch.ActionType = SboFormattedSearchAction.Refresh;
-                            formattedSearch.FormType = "TORDENIA_MOV_02";
+                            formattedSearch.FormType = TordeniaFormTypeOblaRo.BRAVETOR_CYCLE_COUNT_TASK;
                             formattedSearch.ItemID = Definitions.TO_LOCATION_EDIT_TEXT_ID;
                             formattedSearch.UserQueryID = userQueryID;
                             formattedSearchProvider.UpdateBO(formattedSearch, false, false);
@@ -763,7 +765,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             var whereClause = ((TordeniaDbConnection)Parent.SboConnection).DbTool.GetQueryBuilder(false);
             if (CurrentCycleCountTask.DocEntry != null)
             {
-                whereClause = whereClause.EscTableColumnName("TORDENIA_CCTH_MOV", "DocEntry").Lt.Append(SqlCommandHelper.FormatAndEscapeColumnValue(CurrentCycleCountTask.DocEntry.Value, ((TordeniaDbConnection)Parent.SboConnection).DbCultureInfo));
+                whereClause = whereClause.EscTableColumnName(TordeniaCycleCountTaskBravetorTable.NAME, "DocEntry").Lt.Append(SqlCommandHelper.FormatAndEscapeColumnValue(CurrentCycleCountTask.DocEntry.Value, ((TordeniaDbConnection)Parent.SboConnection).DbCultureInfo));
             }
 
             Navigate(beforeAction, whereClause, true);
@@ -779,7 +781,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             var whereClause = ((TordeniaDbConnection)Parent.SboConnection).DbTool.GetQueryBuilder(false);
             if (CurrentCycleCountTask?.DocEntry != null)
             {
-                whereClause = whereClause.EscTableColumnName("TORDENIA_CCTH_MOV", "DocEntry").Gt.Append(SqlCommandHelper.FormatAndEscapeColumnValue(CurrentCycleCountTask.DocEntry.Value, ((TordeniaDbConnection)Parent.SboConnection).DbCultureInfo));
+                whereClause = whereClause.EscTableColumnName(TordeniaCycleCountTaskBravetorTable.NAME, "DocEntry").Gt.Append(SqlCommandHelper.FormatAndEscapeColumnValue(CurrentCycleCountTask.DocEntry.Value, ((TordeniaDbConnection)Parent.SboConnection).DbCultureInfo));
             }
 
             Navigate(beforeAction, whereClause, false);
@@ -821,7 +823,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                 {
                     using (var conn = TordeniaDbConnectionMgr.GI.GetOpenDbConnection(TordeniaDbConnectionType.SboConnection))
                     {
-                        var orderBy = conn.DbTool.GetQueryBuilder(false).EscTableColumnName("TORDENIA_CCTH_MOV", "DocEntry");
+                        var orderBy = conn.DbTool.GetQueryBuilder(false).EscTableColumnName(TordeniaCycleCountTaskBravetorTable.NAME, "DocEntry");
                         if (desc)
                         {
                             orderBy = orderBy.Desc;
@@ -979,8 +981,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                     m_todaysPickedStockCheckbox.Checked = ccTask.TodaysPickedStock;
                     m_showOnlyDifferencesStockCheckbox.Checked = ccTask.ShowOnlyDifferences;
                     m_remarksMultiLineEditText.Value = ccTask.Remarks ?? string.Empty;
-                    m_toTimeEditText.Value = ccTask.ToTime.HasValue ? System.Convert.ToInt32(ccTask.ToTime.ToString()).ToString() : string.Empty;
-                    m_fromTimeEditText.Value = ccTask.FromTime.HasValue ? System.Convert.ToInt32(ccTask.FromTime.ToString()).ToString() : string.Empty;
+                    m_toTimeEditText.Value = ccTask.ToTime.HasValue ? ccTask.ToTime.ToString() : string.Empty;
+                    m_fromTimeEditText.Value = ccTask.FromTime.HasValue ? ccTask.FromTime.ToString() : string.Empty;
                     SetDocStatusComboBoxValidValues(isFindMode ? null : (string)m_statusConvertor.ConvertBOPropertyToColumn(ccTask.DocStatus));
 
                     #endregion
@@ -1037,13 +1039,13 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             return string.Empty;
         }
 
-        private void EnableControls(bool iscycleCountTaskOpen, bool isFindMode)
+        private void EnableControls(bool isCycleCountTaskOpen, bool isFindMode)
         {
             SetDummyValue();
             bool isAddMode = FormMode == SboFormMode.fm_ADD_MODE && !isFindMode;
-            m_enableEditCycleCountTask = isAddMode || (iscycleCountTaskOpen && !isFindMode);
+            m_enableEditCycleCountTask = isAddMode || (isCycleCountTaskOpen && !isFindMode);
             m_docEntryEditText.Enabled = isFindMode;
-            m_statusComboBox.Enabled = (m_enableEditCycleCountTask || iscycleCountTaskOpen || isFindMode) && !isAddMode;
+            m_statusComboBox.Enabled = (m_enableEditCycleCountTask || isCycleCountTaskOpen || isFindMode) && !isAddMode;
             m_fromLocationEditText.Enabled = isAddMode|| isFindMode;
             m_showOnlyDifferencesStockCheckbox.Enabled = !isAddMode && !isFindMode;
             m_showOnlyDifferencesStockCheckbox.Visible = !isFindMode;
@@ -1102,7 +1104,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                     }
 
                     m_taskLinesMatrix.FlushToDataSource();
-                    int? tordeniaPickListDocEntry = null;
+                    int? cycleCountTaskDocEntry = null;
 
                     using (var scope = TordeniaDbConnection.GetNewTransactionScope())
                     {
@@ -1131,32 +1133,20 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                             {
                                 foreach (SboDataTableRow row in m_taskLinesDataTable.Rows)
                                 {
-                                    string lineNumString = row["LineNum"].ToString();
                                     if (row["Checked"].ToString() == "Y")
                                     {
-                                        if (!int.TryParse(lineNumString, out var lineNum))
-                                        {
-                                            lineNum = -1;
-                                        }
+                                        var line = provider.GetNewAddedLine(cct);
 
-                                        TordeniaCycleCountTaskLineMov line = null;
-                                        
-                                        if (line == null)
-                                        {
-                                            line = provider.GetNewAddedLine(cct);
-                                        }
-
-                                        DateTime? emptyDate = null;
                                         line.BaseEntry = -1;
                                         line.BaseType = tempCycleCountTask.ObjType;
                                         line.Location = row["LocationCode"].ToString();
                                         line.ItemCode = row["ItemCode"].ToString();
                                         line.ItemName = row["ItemName"].ToString();
                                         line.BatchNumber = row["BatchNumber"].ToString();
-                                        line.ExpiryDate = ((DateTime?)row["ExpiryDate"]) == emptyDate ? emptyDate : Convert.ToDateTime(row["ExpiryDate"]);
+                                        line.ExpiryDate = (DateTime?)row["ExpiryDate"];
                                         if (row["ItemTransactionalInfoKey"].ToString() != "0")
                                         {
-                                            line.itriKey = Foundation.Data.Convertor.ConvertToInt32Nullable(row["ItemTransactionalInfoKey"]);
+                                            line.ItriKey = Foundation.Data.Convertor.ConvertToInt32Nullable(row["ItemTransactionalInfoKey"]);
                                         }
                                         line.Counted = row["CountedQuantity"].ToString() == string.Empty ? 0 : Convert.ToInt32(row["CountedQuantity"]);
                                         line.QtyOnLocation = row["QuantityOnLocation"].ToString() == string.Empty ? 0 : Convert.ToInt32(row["QuantityOnLocation"]);
@@ -1168,10 +1158,8 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                             }
                             else
                             {
-                                TordeniaCycleCountTaskLineMov line = null;
-                                foreach (TordeniaCycleCountTaskLineMov l in tempCycleCountTask.Lines)
+                                foreach (TordeniaCycleCountTaskLineMov line in tempCycleCountTask.Lines)
                                 {
-                                    line = l;
                                     cct.Lines.Add(line);
                                 }
                             }
@@ -1183,7 +1171,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                             cct.ToLocation = m_toLocationEditText.Value;
                             cct.PrincipalID = m_principalIDEditText.Value;
                             cct.Remarks = m_remarksMultiLineEditText.Value;
-                            cct.TaskVersion = tempCycleCountTask.TaskVersion == null ? 1 : Convert.ToInt32(tempCycleCountTask.TaskVersion.Value);
+                            cct.TaskVersion = tempCycleCountTask.TaskVersion == null ? 1 : tempCycleCountTask.TaskVersion.Value;
 
                             if (!string.IsNullOrEmpty(m_fromTimeEditText.Value))
                             {
@@ -1197,7 +1185,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
                             if (cct.DocEntry != null)
                             {
-                                tordeniaPickListDocEntry = cct.DocEntry;
+                                cycleCountTaskDocEntry = cct.DocEntry;
                                 provider.UpdateBO(cct, false, false);
 
                                 if(m_statusComboBox.Selected.Value == "C")
@@ -1210,7 +1198,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                             }
                             else if (cct.Lines.Count > 0)
                             {
-                                tordeniaPickListDocEntry = Convert.ToInt32(provider.AddBO(cct));
+                                cycleCountTaskDocEntry = Convert.ToInt32(provider.AddBO(cct));
                             }
                             else
                             {
@@ -1222,9 +1210,9 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                         scope.Complete();
                     }
 
-                    if (tordeniaPickListDocEntry != null)
+                    if (cycleCountTaskDocEntry != null)
                     {
-                        LoadFormData(tordeniaPickListDocEntry.Value);
+                        LoadFormData(cycleCountTaskDocEntry.Value);
                     }
                 }
 
@@ -1296,7 +1284,6 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                     var query = SboCommands.GetQueryFindCycleCountTask(fromLocation, toLocation, docEntry, status, principalID, todaysPickedStockID, m_booleanConvertor.ConvertBOPropertyToColumn(m_showOnlyDifferencesStockCheckbox.Checked).ToString(), m_chooseFromListSelectColumns, conn);
                     m_chooseFromListDataTable.ExecuteQuery(query);
 
-                    showChooseFromListID = null;
                     if (m_chooseFromListDataTable.Rows.Count > 0)
                     {
                         showChooseFromListID = -1;
@@ -1506,11 +1493,11 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             switch (hour.ToString().Length)
             {
                 case 1:
-                    return System.Convert.ToInt32(hour) * 100;
+                    return hour * 100;
                 case 2:
-                    return System.Convert.ToInt32(hour) * 100;
+                    return hour * 100;
                 default:
-                    return System.Convert.ToInt32(hour);
+                    return hour;
             }
         }
 
@@ -1546,7 +1533,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             ccTask.ShowOnlyDifferences = CurrentCycleCountTask.ShowOnlyDifferences;
             ccTask.Remarks = CurrentCycleCountTask.Remarks;
             ccTask.PrincipalID = CurrentCycleCountTask.PrincipalID;
-            ccTask.TaskVersion = CurrentCycleCountTask.TaskVersion == null ? 1 : Convert.ToInt32(CurrentCycleCountTask.TaskVersion.Value) + 1;
+            ccTask.TaskVersion = CurrentCycleCountTask.TaskVersion == null ? 1 : CurrentCycleCountTask.TaskVersion.Value + 1;
 
             foreach (TordeniaCycleCountTaskLineMov line in CurrentCycleCountTask.Lines)
             {
