@@ -43,8 +43,8 @@ case "${1:-test}" in
 		;;
 	setup)
 		company_db SBODemo_US_56
-		dotnet build -c $CONF 001_FensanixSboGarratecOblaRo/src/AddUpdateData/AddUpdateData.csproj
-		mono 001_FensanixSboGarratecOblaRo/src/AddUpdateData/bin/$CONF/net48/AddUpdateData.exe
+		dotnet build -c $CONF AddUpdateData/AddUpdateData.csproj
+		mono AddUpdateData/bin/$CONF/net48/AddUpdateData.exe
 		;;
 	client)
 		company_db SBODemo_US_56
