@@ -79,7 +79,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 				{
 					using (var cursor = new CursorHelper(System.Windows.Forms.Cursors.WaitCursor))
 					{
-						this.m_progressBar = this.Parent.Host.CreateProgressBar(string.Format("Toewijzen van batches ..."), 100, false);
+						this.m_progressBar = this.Parent.Host.CreateProgressBar("Toewijzen van batches ...", 100, false);
 						using (var dbConnection = TordeniaDbConnectionMgr.GI.GetOpenDbConnection(TordeniaDbConnectionType.SMALL))
 						{
 							this.m_progressBar.Value = 50;

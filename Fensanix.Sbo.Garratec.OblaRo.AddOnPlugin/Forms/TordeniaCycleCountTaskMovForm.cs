@@ -638,7 +638,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
                         e.ActionSucces = false;
                     }
 
-                    if (setHour(intValue) > 2359)
+                    if (ToHourMinutes(intValue) > 2359)
                     {
                         
                         ((SboEditText)sender).Value = "";
@@ -1055,7 +1055,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             m_filterButton.Enabled = (!isFindMode);
             m_toTimeEditText.Enabled = isAddMode;
             m_fromTimeEditText.Enabled = isAddMode;
-            m_recountTaskButton.Enabled = FormMode == SboFormMode.fm_OK_MODE && recount(CurrentCycleCountTask);
+            m_recountTaskButton.Enabled = FormMode == SboFormMode.fm_OK_MODE && NeedsRecount(CurrentCycleCountTask);
             m_taskLinesMatrixCheckBoxColumn.Editable = isAddMode;
         }
 
@@ -1175,12 +1175,12 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
                             if (!string.IsNullOrEmpty(m_fromTimeEditText.Value))
                             {
-                                cct.FromTime = setHour(Convert.ToInt32(m_fromTimeEditText.Value));
+                                cct.FromTime = ToHourMinutes(Convert.ToInt32(m_fromTimeEditText.Value));
                             }
 
                             if (!string.IsNullOrEmpty(m_toTimeEditText.Value))
                             {
-                                cct.ToTime = setHour(Convert.ToInt32(m_toTimeEditText.Value));
+                                cct.ToTime = ToHourMinutes(Convert.ToInt32(m_toTimeEditText.Value));
                             }
 
                             if (cct.DocEntry != null)
@@ -1438,12 +1438,12 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
 
             if (!string.IsNullOrEmpty(m_fromTimeEditText.Value))
             {
-                ccTask.FromTime = setHour(Convert.ToInt32(m_fromTimeEditText.Value));
+                ccTask.FromTime = ToHourMinutes(Convert.ToInt32(m_fromTimeEditText.Value));
             }
 
             if (!string.IsNullOrEmpty(m_toTimeEditText.Value))
             {
-                ccTask.ToTime = setHour(Convert.ToInt32(m_toTimeEditText.Value));
+                ccTask.ToTime = ToHourMinutes(Convert.ToInt32(m_toTimeEditText.Value));
             }
 
             switch (FormMode)
@@ -1488,7 +1488,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             }
         }
 
-        private int setHour(int hour)
+        private int ToHourMinutes(int hour)
         {
             switch (hour.ToString().Length)
             {
@@ -1501,7 +1501,7 @@ namespace Fensanix.Sbo.Garratec.OblaRo.AddOnPlugin.Forms
             }
         }
 
-        private bool recount(TordeniaCycleCountTaskMov ccTask)
+        private bool NeedsRecount(TordeniaCycleCountTaskMov ccTask)
         {
             bool isNotEqual = false;
 
