@@ -6,7 +6,7 @@ using Xunit;
 namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 {
 	/// <summary>
-	/// Job C: "Batch toewijzen" allocates batches to the open sales-order lines.
+	/// "Batch toewijzen" allocates batches to the open sales-order lines.
 	/// </summary>
 	public class BatchAllocationTests
 	{

@@ -8,7 +8,7 @@ using Xunit;
 namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 {
 	/// <summary>
-	/// Job D: the cycle count task screen makes, finds, recounts and closes tasks.
+	/// The cycle count task screen makes, finds, recounts and closes tasks.
 	/// </summary>
 	public class CycleCountTaskTests
 	{

@@ -10,7 +10,7 @@ using Xunit;
 namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 {
 	/// <summary>
-	/// Jobs E and F: the export extensions and the interface monitor that runs them.
+	/// The export extensions and the interface monitor that runs them.
 	/// </summary>
 	public class ExportTests
 	{

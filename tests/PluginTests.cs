@@ -6,7 +6,7 @@ using Xunit;
 namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 {
 	/// <summary>
-	/// Job B: the client loads the plugin; permissions, menus and the screens the menus open.
+	/// The client loads the plugin; permissions, menus and the screens the menus open.
 	/// </summary>
 	public class PluginTests
 	{

@@ -5,7 +5,7 @@ using Xunit;
 namespace Fensanix.Sbo.Garratec.OblaRo.Tests
 {
 	/// <summary>
-	/// Job A: the setup command AddUpdateData.
+	/// The setup command AddUpdateData.
 	/// </summary>
 	public class SetupCommandTests
 	{
