@@ -155,49 +155,49 @@ namespace AddUpdateData
                     #region File sending settings
                     // Mandatory field limited to two valid values, defaulting to AFTER_DELIVERY;
                     // size 20 fits the longer value, AFTER_DELIVERY, at 14 characters.
-                    SboColumnDefinitionAttribute attr = new SboColumnDefinitionAttribute("U_TORDENIA_MOV_SDSP", "Send DSP file", SboFieldType.db_Alpha, 20, SboFieldSubType.st_NotApplicable);
-                    attr.DefaultValue = TordeniaMovSendDSPCodes.AFTER_DELIVERY_CREATED;
-                    attr.IsMandatory = true;
-                    attr.ValidColumnValues = new SboValidValue[2];
-                    attr.ValidColumnValues[0].Value = TordeniaMovSendDSPCodes.AFTER_DELIVERY_CREATED;
-                    attr.ValidColumnValues[0].Description = "Na levering";
-                    attr.ValidColumnValues[1].Value = TordeniaMovSendDSPCodes.AFTER_PACKING;
-                    attr.ValidColumnValues[1].Description = "Na verpakking";
-                    sboUserFieldProvider.AddUpdateUserfield("OCRD", attr);
+                    SboColumnDefinitionAttribute sendDspAttribute = new SboColumnDefinitionAttribute("U_TORDENIA_MOV_SDSP", "Send DSP file", SboFieldType.db_Alpha, 20, SboFieldSubType.st_NotApplicable);
+                    sendDspAttribute.DefaultValue = TordeniaMovSendDSPCodes.AFTER_DELIVERY_CREATED;
+                    sendDspAttribute.IsMandatory = true;
+                    sendDspAttribute.ValidColumnValues = new SboValidValue[2];
+                    sendDspAttribute.ValidColumnValues[0].Value = TordeniaMovSendDSPCodes.AFTER_DELIVERY_CREATED;
+                    sendDspAttribute.ValidColumnValues[0].Description = "Na levering";
+                    sendDspAttribute.ValidColumnValues[1].Value = TordeniaMovSendDSPCodes.AFTER_PACKING;
+                    sendDspAttribute.ValidColumnValues[1].Description = "Na verpakking";
+                    sboUserFieldProvider.AddUpdateUserfield("OCRD", sendDspAttribute);
 
                     // Optional flag restricted to Y or N with default N; size 1 holds exactly one
                     // of those values.
-                    SboColumnDefinitionAttribute attr2 = new SboColumnDefinitionAttribute("U_TORDENIA_MOV_SPCF", "Send PCF file", SboFieldType.db_Alpha, 1, SboFieldSubType.st_NotApplicable);
-                    attr2.DefaultValue = "N";
-                    attr2.IsMandatory = false;
-                    attr2.ValidColumnValues = new SboValidValue[2];
-                    attr2.ValidColumnValues[0].Value = "Y";
-                    attr2.ValidColumnValues[0].Description = "Y";
-                    attr2.ValidColumnValues[1].Value = "N";
-                    attr2.ValidColumnValues[1].Description = "N";
-                    sboUserFieldProvider.AddUpdateUserfield("OCRD", attr2);
+                    SboColumnDefinitionAttribute sendPcfAttribute = new SboColumnDefinitionAttribute("U_TORDENIA_MOV_SPCF", "Send PCF file", SboFieldType.db_Alpha, 1, SboFieldSubType.st_NotApplicable);
+                    sendPcfAttribute.DefaultValue = "N";
+                    sendPcfAttribute.IsMandatory = false;
+                    sendPcfAttribute.ValidColumnValues = new SboValidValue[2];
+                    sendPcfAttribute.ValidColumnValues[0].Value = "Y";
+                    sendPcfAttribute.ValidColumnValues[0].Description = "Y";
+                    sendPcfAttribute.ValidColumnValues[1].Value = "N";
+                    sendPcfAttribute.ValidColumnValues[1].Description = "N";
+                    sboUserFieldProvider.AddUpdateUserfield("OCRD", sendPcfAttribute);
                     #endregion
 
                     #region DG
                     // Mandatory on items, with L and S as the only valid values and S as the
                     // default.
-                    SboColumnDefinitionAttribute attrDG = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_LiquidOrSolid.NAME, TordeniaItemTable.Columns.Dg_LiquidOrSolid.DESCR, TordeniaItemTable.Columns.Dg_LiquidOrSolid.TYPE, TordeniaItemTable.Columns.Dg_LiquidOrSolid.SIZE, SboFieldSubType.st_NotApplicable);
-                    attrDG.DefaultValue = TordeniaItemTable.Columns.Dg_LiquidOrSolid.SOLID;
-                    attrDG.IsMandatory = true;
-                    attrDG.ValidColumnValues = new SboValidValue[2];
-                    attrDG.ValidColumnValues[0].Value = TordeniaItemTable.Columns.Dg_LiquidOrSolid.LIQUID;
-                    attrDG.ValidColumnValues[0].Description = "Liquid";
-                    attrDG.ValidColumnValues[1].Value = TordeniaItemTable.Columns.Dg_LiquidOrSolid.SOLID;
-                    attrDG.ValidColumnValues[1].Description = "Solid";
-                    sboUserFieldProvider.AddUpdateUserfield("OITM", attrDG);
+                    SboColumnDefinitionAttribute dgLiquidOrSolidAttribute = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_LiquidOrSolid.NAME, TordeniaItemTable.Columns.Dg_LiquidOrSolid.DESCR, TordeniaItemTable.Columns.Dg_LiquidOrSolid.TYPE, TordeniaItemTable.Columns.Dg_LiquidOrSolid.SIZE, SboFieldSubType.st_NotApplicable);
+                    dgLiquidOrSolidAttribute.DefaultValue = TordeniaItemTable.Columns.Dg_LiquidOrSolid.SOLID;
+                    dgLiquidOrSolidAttribute.IsMandatory = true;
+                    dgLiquidOrSolidAttribute.ValidColumnValues = new SboValidValue[2];
+                    dgLiquidOrSolidAttribute.ValidColumnValues[0].Value = TordeniaItemTable.Columns.Dg_LiquidOrSolid.LIQUID;
+                    dgLiquidOrSolidAttribute.ValidColumnValues[0].Description = "Liquid";
+                    dgLiquidOrSolidAttribute.ValidColumnValues[1].Value = TordeniaItemTable.Columns.Dg_LiquidOrSolid.SOLID;
+                    dgLiquidOrSolidAttribute.ValidColumnValues[1].Description = "Solid";
+                    sboUserFieldProvider.AddUpdateUserfield("OITM", dgLiquidOrSolidAttribute);
 
                     // Both volume fields are float quantities given size 0, with no valid-value
                     // list or default.
-                    SboColumnDefinitionAttribute attrDG1 = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_VolumeSolide.NAME, TordeniaItemTable.Columns.Dg_VolumeSolide.DESCR, TordeniaItemTable.Columns.Dg_VolumeSolide.TYPE, TordeniaItemTable.Columns.Dg_VolumeSolide.SIZE, TordeniaItemTable.Columns.Dg_VolumeSolide.SUB_TYPE);
-                    sboUserFieldProvider.AddUpdateUserfield("OITM", attrDG1);
+                    SboColumnDefinitionAttribute dgVolumeSolidAttribute = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_VolumeSolide.NAME, TordeniaItemTable.Columns.Dg_VolumeSolide.DESCR, TordeniaItemTable.Columns.Dg_VolumeSolide.TYPE, TordeniaItemTable.Columns.Dg_VolumeSolide.SIZE, TordeniaItemTable.Columns.Dg_VolumeSolide.SUB_TYPE);
+                    sboUserFieldProvider.AddUpdateUserfield("OITM", dgVolumeSolidAttribute);
 
-                    SboColumnDefinitionAttribute attrDG2 = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_VolumeLiquid.NAME, TordeniaItemTable.Columns.Dg_VolumeLiquid.DESCR, TordeniaItemTable.Columns.Dg_VolumeLiquid.TYPE, TordeniaItemTable.Columns.Dg_VolumeLiquid.SIZE, TordeniaItemTable.Columns.Dg_VolumeLiquid.SUB_TYPE);
-                    sboUserFieldProvider.AddUpdateUserfield("OITM", attrDG2);
+                    SboColumnDefinitionAttribute dgVolumeLiquidAttribute = new SboColumnDefinitionAttribute(TordeniaItemTable.Columns.Dg_VolumeLiquid.NAME, TordeniaItemTable.Columns.Dg_VolumeLiquid.DESCR, TordeniaItemTable.Columns.Dg_VolumeLiquid.TYPE, TordeniaItemTable.Columns.Dg_VolumeLiquid.SIZE, TordeniaItemTable.Columns.Dg_VolumeLiquid.SUB_TYPE);
+                    sboUserFieldProvider.AddUpdateUserfield("OITM", dgVolumeLiquidAttribute);
                     #endregion
                 }
 
